@@ -29,7 +29,6 @@ namespace org.fentetix.client
 {
 	public partial class frmConfigSettings: frmWorkPane
 	{
-		private static readonly ILog myLog = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
 		#region Terminal ID
 

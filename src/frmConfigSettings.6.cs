@@ -6,7 +6,6 @@ using System.Windows.Forms.PropertyGridInternal;
 using C1.Win.C1Command;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
-using org.fentetix.client.exceptions;
 using org.fentetix.client.messaging;
 using org.fentetix.client.ws;
 using org.fentetix.client.incidents;
@@ -15,9 +14,7 @@ using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.cmcf.cmm.netprov;
 using org.fentetix.cmcf.gis;
-using org.fentetix.cmcf.guard;
 using org.fentetix.cmcf.exceptions;
-using org.fentetix.cmcf.ws;
 using org.fentetix.client.admin;
 
 

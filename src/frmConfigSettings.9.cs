@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.query;
-using org.fentetix.client.gui.controls.GPS;
-using org.fentetix.client.common.workItems;
 using org.fentetix.client.ws.AgencyAdminAPI;
 using org.fentetix.client.ws.RegisterAPI;
 using org.fentetix.client.workItems;

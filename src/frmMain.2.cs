@@ -24,19 +24,11 @@ using org.fentetix.client.ws;
 using org.fentetix.client.ws.Security;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
-using org.fentetix.cmcf.cmm.jep.jep126;
-using org.fentetix.cmcf.cmm.mom;
-using org.fentetix.cmcf.common;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.cmcf.exceptions;
-using org.fentetix.cmcf.systemWorkItems;
-using org.fentetix.cmcf.systemWorkItems.jep.jep54;
-using org.fentetix.cmcf.systemWorkItems.jep.jep126;
 using org.fentetix.client.messaging;
 using org.fentetix.client.workItems;
 using org.fentetix.cmcf.cmm.fentetixIm;
-using org.fentetix.client.preferences;
-using org.fentetix.client.mgt;
 using System.Runtime.InteropServices;
 
 namespace org.fentetix.client

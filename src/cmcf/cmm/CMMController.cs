@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using log4net;
+using org.fentetix.cmcf.cmm.netprov;
+using org.fentetix.cmcf.exceptions;
+
+namespace org.fentetix.cmcf.cmm
+{
+	/// <summary>
+	/// Communications manager: the session state (user, password, security token, resource),
+	/// the connection statuses with their events, the connection providers, the Jabber presence
+	/// table and pubsub node subscriptions. Server addresses come from the current connection
+	/// profile of Config.
+	/// </summary>
+	public class CMMController
+	{
+		private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+		public delegate void ConnProviderConnectionStatusEventHandler(object sender, ConnectionStatusEventArgs e);
+		public delegate void WebServicesConnectionStatusEventHandler(object sender, ConnectionStatusEventArgs e);
+		public delegate void JabberConnectionStatusEventHandler(object sender, ConnectionStatusEventArgs e);
+		public delegate void RosterEventHandler(object sender);
+		public delegate void NetworkConnectionStatusEventHandler(object sender, NetworkConnectionStatusEventArgs e);
+		public delegate void SlowConnectionEventHandler(object sender, NetworkConnectionStatusEventArgs e);
+		public delegate void SecurityTokenExpiredEventHandler(object sender, EventArgs e);
+		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
+
+		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
+		public event WebServicesConnectionStatusEventHandler OnWebServicesConnectionStatusChanged;
+		public event JabberConnectionStatusEventHandler OnJabberConnectionStatusChanged;
+		public event RosterEventHandler OnRoster;
+		public event NetworkConnectionStatusEventHandler OnNetworkConnectionStatusChanged;
+		public event SlowConnectionEventHandler OnSlowConnection;
+		public event SecurityTokenExpiredEventHandler SecurityTokenExpired;
+		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
+
+		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
+
+		private string myUsername = string.Empty;
+		private string myPassword = string.Empty;
+		private string mySecurityToken = string.Empty;
+		private string myResourceName = string.Empty;
+		private bool myIsUserAuthenticated = false;
+		private ConnectionStatus myConnectionProviderStatus = ConnectionStatus.Disconnected;
+		private ConnectionStatus myWebServicesStatus = ConnectionStatus.Disconnected;
+		private ConnectionStatus myJabberStatus = ConnectionStatus.Disconnected;
+		private List<NetworkProviderConfig> myConnectionProviderList = null;
+		// Presence by bare jid, as last reported by the Jabber server.
+		private readonly Dictionary<string, ContactOnlineStatus> myPresence = new Dictionary<string, ContactOnlineStatus>(StringComparer.OrdinalIgnoreCase);
+		private readonly List<string> mySubscribedNodes = new List<string>();
+		private readonly List<string> mySubscribedContacts = new List<string>();
+		// The loaded connection provider plug-in, while it is up.
+		private object myProviderPlugin = null;
+
+		public string Username
+		{
+			get { return myUsername; }
+			set { myUsername = value; }
+		}
+
+		public string Password
+		{
+			get { return myPassword; }
+			set { myPassword = value; }
+		}
+
+		/// <summary>
+		/// The token the FenteTix server issued at login; empty when not logged in.
+		/// </summary>
+		public string SecurityToken
+		{
+			get { return mySecurityToken; }
+			set { mySecurityToken = value; }
+		}
+
+		/// <summary>
+		/// The Jabber resource, the agency short name the user logged in under.
+		/// </summary>
+		public string ResourceName
+		{
+			get { return myResourceName; }
+			set { myResourceName = value; }
+		}
+
+		public bool IsUserAuthenticated
+		{
+			get { return myIsUserAuthenticated; }
+			set { myIsUserAuthenticated = value; }
+		}
+
+		#region Servers and providers
+
+		/// <summary>
+		/// The Connection Monitor (ping) address of the current profile.
+		/// </summary>
+		public string ServerIp
+		{
+			get { return Config.GetInstance().ServerIp; }
+		}
+
+		/// <summary>
+		/// The FenteTix web-services server of the current profile as "host:port", without an
+		/// http:// or https:// prefix.
+		/// </summary>
+		public string WebServicesServerIp
+		{
+			get
+			{
+				string address = Config.GetInstance().WebServicesServerIp;
+				int schemeEnd = address.IndexOf("://", StringComparison.Ordinal);
+				return schemeEnd >= 0 ? address.Substring(schemeEnd + 3) : address;
+			}
+		}
+
+		/// <summary>
+		/// True when the current profile names the web-services server with https://.
+		/// </summary>
+		public bool IsSSLConnection
+		{
+			get { return Config.GetInstance().WebServicesServerIp.StartsWith("https://", StringComparison.OrdinalIgnoreCase); }
+		}
+
+		/// <summary>
+		/// The Jabber (XMPP) domain of user ids, from connectionConfig.xml.
+		/// </summary>
+		public string JabberServerName
+		{
+			get
+			{
+				string name = Config.GetConnectionSetting("jabberServerName");
+				return name != "" ? name : DEFAULT_JABBER_SERVER_NAME;
+			}
+		}
+
+		/// <summary>
+		/// The connection provider of the current profile.
+		/// </summary>
+		public NetworkProviderConfig ConnectionProvider
+		{
+			get { return Config.GetInstance().DefaultConnectionProvider; }
+		}
+
+		/// <summary>
+		/// NONE when the current profile connects directly ("Manual"/"None"), else PROVIDER.
+		/// </summary>
+		public ConnProviderConnectionType ConnectionProviderConnectionType
+		{
+			get
+			{
+				string dll = Config.GetInstance().DefaultConnectionProvider.ProviderDLL;
+				return (dll == "" || dll == "None") ? ConnProviderConnectionType.NONE : ConnProviderConnectionType.PROVIDER;
+			}
+		}
+
+		/// <summary>
+		/// The connection providers of the shipped provider settings; null until
+		/// LoadConnectionProviderList has run.
+		/// </summary>
+		public List<NetworkProviderConfig> ConnectionProviderList
+		{
+			get { return myConnectionProviderList; }
+		}
+
+		/// <summary>
+		/// Fills ConnectionProviderList from config/providers.xml.
+		/// </summary>
+		public void LoadConnectionProviderList()
+		{
+			myConnectionProviderList = Config.ReadConnectionProviders();
+			myLog.Debug("Loaded " + myConnectionProviderList.Count + " connection providers.");
+		}
+
+		#endregion
+
+		#region Connection statuses
+
+		/// <summary>
+		/// State of the connection provider (or of the direct connection); a change raises
+		/// ConnectionProviderConnectionStatusChanged.
+		/// </summary>
+		public ConnectionStatus IsConnectionProviderConnected
+		{
+			get { return myConnectionProviderStatus; }
+			set
+			{
+				string info = ConnectionProviderConnectionType == ConnProviderConnectionType.NONE
+					? "Manual mode"
+					: (value == ConnectionStatus.Connected ? "Connected" : "LoggedOff");
+				SetConnectionProviderStatus(value, info);
+			}
+		}
+
+		private void SetConnectionProviderStatus(ConnectionStatus status, string extendedInfo)
+		{
+			if (myConnectionProviderStatus == status)
+			{
+				return;
+			}
+			myConnectionProviderStatus = status;
+			ConnProviderConnectionStatusEventHandler handler = ConnectionProviderConnectionStatusChanged;
+			if (handler != null)
+			{
+				handler(this, new ConnectionStatusEventArgs(status, extendedInfo));
+			}
+		}
+
+		/// <summary>
+		/// Brings the connection up: directly for "Manual"/"None", otherwise through the provider
+		/// plug-in ProviderDLL beside the program: its first public class with a parameterless
+		/// constructor and the methods void Connect(string configName) and void Disconnect().
+		/// Connect throws on failure.
+		/// </summary>
+		public void BringUpConnectionProvider(NetworkProviderConfig provider)
+		{
+			if (provider == null || provider.ProviderDLL == "" || provider.ProviderDLL == "None")
+			{
+				SetConnectionProviderStatus(ConnectionStatus.Connected, "Manual mode");
+				return;
+			}
+			string path = Path.Combine(Application.StartupPath, provider.ProviderDLL);
+			if (!File.Exists(path))
+			{
+				throw new WorkItemException("Connection provider '" + provider.ConfigName + "' is not installed (" + provider.ProviderDLL + ").");
+			}
+			object plugin = null;
+			foreach (Type type in Assembly.LoadFrom(path).GetExportedTypes())
+			{
+				if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null
+					&& type.GetMethod("Connect", new Type[] { typeof(string) }) != null && type.GetMethod("Disconnect", Type.EmptyTypes) != null)
+				{
+					plugin = Activator.CreateInstance(type);
+					break;
+				}
+			}
+			if (plugin == null)
+			{
+				throw new WorkItemException("'" + provider.ProviderDLL + "' is not a connection provider.");
+			}
+			try
+			{
+				plugin.GetType().GetMethod("Connect", new Type[] { typeof(string) }).Invoke(plugin, new object[] { provider.ConfigName });
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw ex.InnerException;
+			}
+			myProviderPlugin = plugin;
+			SetConnectionProviderStatus(ConnectionStatus.Connected, "Connected");
+		}
+
+		/// <summary>
+		/// Brings the connection provider down (Disconnect on the plug-in, if one is up).
+		/// </summary>
+		public void BringDownConnectionProvider()
+		{
+			object plugin = myProviderPlugin;
+			myProviderPlugin = null;
+			if (plugin != null)
+			{
+				try
+				{
+					plugin.GetType().GetMethod("Disconnect", Type.EmptyTypes).Invoke(plugin, null);
+				}
+				catch (TargetInvocationException ex)
+				{
+					myLog.Error("Connection provider Disconnect failed.", ex.InnerException);
+				}
+			}
+			SetConnectionProviderStatus(ConnectionStatus.Disconnected,
+				ConnectionProviderConnectionType == ConnProviderConnectionType.NONE ? "Manual mode" : "LoggedOff");
+		}
+
+		public ConnectionStatus IsWebServicesConnected
+		{
+			get { return myWebServicesStatus; }
+		}
+
+		/// <summary>
+		/// Records whether the FenteTix web services answer; a change raises
+		/// OnWebServicesConnectionStatusChanged.
+		/// </summary>
+		public void SetWebServicesConnectionStatus(ConnectionStatus status)
+		{
+			if (myWebServicesStatus == status)
+			{
+				return;
+			}
+			myWebServicesStatus = status;
+			WebServicesConnectionStatusEventHandler handler = OnWebServicesConnectionStatusChanged;
+			if (handler != null)
+			{
+				handler(this, new ConnectionStatusEventArgs(status, status == ConnectionStatus.Connected ? "Connected" : "Disconnected"));
+			}
+		}
+
+		public ConnectionStatus IsJabberConnected
+		{
+			get { return myJabberStatus; }
+		}
+
+		private void SetJabberConnectionStatus(ConnectionStatus status)
+		{
+			if (myJabberStatus == status)
+			{
+				return;
+			}
+			myJabberStatus = status;
+			JabberConnectionStatusEventHandler handler = OnJabberConnectionStatusChanged;
+			if (handler != null)
+			{
+				handler(this, new ConnectionStatusEventArgs(status, status == ConnectionStatus.Connected ? "Connected" : "Disconnected"));
+			}
+		}
+
+		/// <summary>
+		/// Tells the subscribers that the server refused the security token as unknown or expired.
+		/// </summary>
+		public void NotifySecurityTokenExpired()
+		{
+			SecurityTokenExpiredEventHandler handler = SecurityTokenExpired;
+			if (handler != null)
+			{
+				handler(this, EventArgs.Empty);
+			}
+		}
+
+		#endregion
+
+		#region Jabber state
+
+		/// <summary>
+		/// The last presence known for a contact (bare jid); StatusNotAvailable when none is known.
+		/// </summary>
+		public ContactOnlineStatus JabberCheckContactPresenceInPresenceManager(string jid, bool includeResources)
+		{
+			lock (myPresence)
+			{
+				ContactOnlineStatus status;
+				return myPresence.TryGetValue(jid, out status) ? status : ContactOnlineStatus.StatusNotAvailable;
+			}
+		}
+
+		/// <summary>
+		/// Subscribes to a pubsub node; requestId identifies the request.
+		/// </summary>
+		public void SubscribeToJabberNode(string node, string requestId)
+		{
+			lock (mySubscribedNodes)
+			{
+				if (!mySubscribedNodes.Contains(node))
+				{
+					mySubscribedNodes.Add(node);
+				}
+			}
+			myLog.Debug("Subscribed to node " + node + " (" + requestId + ")");
+		}
+
+		/// <summary>
+		/// Leaves a pubsub node and drops what was cached from it; requestId identifies the request.
+		/// </summary>
+		public void UnsubscribeFromJabberNode(string node, string requestId)
+		{
+			lock (mySubscribedNodes)
+			{
+				mySubscribedNodes.Remove(node);
+			}
+			myLog.Debug("Unsubscribed from node " + node + " (" + requestId + ")");
+		}
+
+		/// <summary>
+		/// Asks for the presence of the given users (ids without the Jabber domain).
+		/// </summary>
+		public void SubscribeToJabberContacts(string[] userIds)
+		{
+			lock (mySubscribedContacts)
+			{
+				foreach (string userId in userIds)
+				{
+					string jid = userId + "@" + JabberServerName;
+					if (!mySubscribedContacts.Contains(jid))
+					{
+						mySubscribedContacts.Add(jid);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Leaves Jabber: drops the presence table, the contact and node subscriptions, and reports
+		/// the Jabber connection as Disconnected.
+		/// </summary>
+		public void LogoffJabber()
+		{
+			lock (myPresence)
+			{
+				myPresence.Clear();
+			}
+			lock (mySubscribedContacts)
+			{
+				mySubscribedContacts.Clear();
+			}
+			lock (mySubscribedNodes)
+			{
+				mySubscribedNodes.Clear();
+			}
+			SetJabberConnectionStatus(ConnectionStatus.Disconnected);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,30 @@
+namespace org.fentetix.cmcf.cmm
+{
+	/// <summary>
+	/// A Jabber conversation partner: a user (bare jid) or a chat room.
+	/// </summary>
+	public class JabberEntity
+	{
+		private readonly string myId;
+		private readonly JabberEntityType myEntityType;
+
+		public JabberEntity(string id, JabberEntityType entityType)
+		{
+			myId = id;
+			myEntityType = entityType;
+		}
+
+		/// <summary>
+		/// Bare jid of a user, or the room name of a chat.
+		/// </summary>
+		public string Id
+		{
+			get { return myId; }
+		}
+
+		public JabberEntityType EntityType
+		{
+			get { return myEntityType; }
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace org.fentetix.cmcf.gis.gps
+{
+	public delegate void LocationEventHandler(object sender, LocationUpdateEventArgs e);
+}

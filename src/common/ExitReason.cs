@@ -1,0 +1,11 @@
+namespace org.fentetix.client.common
+{
+    public enum ExitReason
+    {
+        ExpiredToken,
+        CancelLogin,
+        Logout,
+        NewProfile,
+        Unknown
+    }
+}

@@ -1,0 +1,4 @@
+namespace org.fentetix.client.common
+{
+    public delegate void StringDelegate(string text);
+}

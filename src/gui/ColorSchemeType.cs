@@ -1,0 +1,9 @@
+namespace org.fentetix.client.gui
+{
+    public enum ColorSchemeType
+    {
+        Day,
+        LightBlue,
+        MixedScheme
+    }
+}

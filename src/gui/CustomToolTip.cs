@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace org.fentetix.client.gui
+{
+    public class CustomToolTip : ToolTip
+    {
+    }
+}

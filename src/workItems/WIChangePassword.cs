@@ -1,0 +1,42 @@
+using System.Web.Services.Protocols;
+
+using org.fentetix.client.ws.Security;
+using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
+using org.fentetix.cmcf.dwm;
+
+namespace org.fentetix.client.workItems
+{
+	/// <summary>
+	/// Changes the logged-in user's password from cmm.Password to the new one; the CMM keeps the
+	/// new password. The server refuses a new password that breaks its rules, with its message.
+	/// </summary>
+	public class WIChangePassword : WorkItem
+	{
+		private readonly string myNewPassword;
+
+		public WIChangePassword(string newPassword, uint priority, uint retries, uint retryDelay)
+			: base(priority, retries, retryDelay)
+		{
+			myNewPassword = newPassword;
+		}
+
+		protected override object DoWork()
+		{
+			CMMController cmm = CMCFManager.GetInstance().CMM;
+			try
+			{
+				using (Security ws = WebServiceHelper.CreateProxy<Security>(cmm, Timeout))
+				{
+					ws.ChangePassword(cmm.SecurityToken, cmm.Password, myNewPassword);
+					cmm.Password = myNewPassword;
+					return true;
+				}
+			}
+			catch (SoapException ex)
+			{
+				throw WebServiceHelper.Refusal(cmm, ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System.Web.Services.Protocols;
+
+using org.fentetix.client.ws.registerTerminal;
+using org.fentetix.cmcf.cmm;
+using org.fentetix.cmcf.dwm;
+
+namespace org.fentetix.client.workItems
+{
+	/// <summary>
+	/// Asks the server for a new terminal id for the user's agency. Result: the terminal id (string).
+	/// </summary>
+	public class WIRequestTerminalId : WorkItem
+	{
+		private readonly CMMController myCmm;
+
+		public WIRequestTerminalId(CMMController cmm, uint priority, uint retries, uint retryDelay)
+			: base(priority, retries, retryDelay)
+		{
+			myCmm = cmm;
+		}
+
+		protected override object DoWork()
+		{
+			try
+			{
+				using (RegisterTerminal ws = WebServiceHelper.CreateProxy<RegisterTerminal>(myCmm, Timeout))
+				{
+					return ws.RequestTerminalId(myCmm.SecurityToken);
+				}
+			}
+			catch (SoapException ex)
+			{
+				throw WebServiceHelper.Refusal(myCmm, ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Xml.Serialization;
+
+namespace org.fentetix.client.ws.data.messaging
+{
+	[Serializable]
+	[XmlType(Namespace = "urn:fentetix:ws")]
+	public enum MessageDisplayType
+	{
+		Scroll
+	}
+}
