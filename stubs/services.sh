@@ -24,8 +24,7 @@ start_services() {
 }
 
 stop_services() {
-    [ -n "$SERVER_PID" ] && kill "$SERVER_PID" 2>/dev/null
-    [ -f "$FENTETIX_PROSODY_DIR/prosody.pid" ] && kill "$(cat "$FENTETIX_PROSODY_DIR/prosody.pid")" 2>/dev/null
-    [ -n "$XVFB_PID" ] && kill "$XVFB_PID" 2>/dev/null
-    return 0
+    [ -n "$SERVER_PID" ] && kill "$SERVER_PID" 2>/dev/null || true
+    [ -f "$FENTETIX_PROSODY_DIR/prosody.pid" ] && kill "$(cat "$FENTETIX_PROSODY_DIR/prosody.pid")" 2>/dev/null || true
+    [ -n "$XVFB_PID" ] && kill "$XVFB_PID" 2>/dev/null || true
 }
