@@ -874,6 +874,7 @@ namespace org.fentetix.client
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(300, 22);
             this.statusStrip1.SizingGrip = false;
+            this.statusStrip1.ShowItemToolTips = true;
             this.statusStrip1.TabIndex = 2;
             this.toolStripStatusLabelStatus.Name = "toolStripStatusLabelStatus";
             this.toolStripStatusLabelStatus.Size = new System.Drawing.Size(16, 17);
