@@ -16,7 +16,7 @@ namespace C1.Win.C1List
 		private readonly GridLines myRowDivider = new GridLines();
 		private object myDataSource;
 		private int myIndex = -1;          // the selection last reported by SelectedValueChanged
-		private bool myFilling;            // items are being replaced: no events
+		private bool myFilling;            // items are being replaced (and the first selected): no events
 		private bool myCodeSelects;        // the code, not the user, changes the selection: no SelChange
 		private object myWillChangeToValue;
 
@@ -52,14 +52,15 @@ namespace C1.Win.C1List
 							myValues.Add(Member(item, "Value"));
 						}
 					}
+					// The first item is selected, quietly: filling raises no SelectedValueChanged.
+					if (myValues.Count > 0)
+					{
+						myBox.SelectedIndex = myIndex = 0;
+					}
 				}
 				finally
 				{
 					myFilling = false;
-				}
-				if (myValues.Count > 0)
-				{
-					SelectedIndex = 0;
 				}
 			}
 		}
