@@ -13,7 +13,7 @@ namespace org.fentetix.client.gui
     /// <summary>
     /// Colour themes: themes/&lt;name&gt;.xml beside the program, each with a Day and a Night scheme
     /// (ClientConfig.ColorScheme picks one). The user's theme is the user setting gui/colorTheme;
-    /// "" is the Default theme.
+    /// "" is the built-in Default theme.
     /// </summary>
     public class ColorManager
     {
@@ -31,7 +31,6 @@ namespace org.fentetix.client.gui
             remove { }
         }
 
-        private const string DEFAULT_THEME = "Default";
         private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static readonly ColorManager myInstance = new ColorManager();
 
@@ -87,8 +86,17 @@ namespace org.fentetix.client.gui
             myFormForeColor = SystemColors.ControlText;
             myButtonBackColor = SystemColors.Control;
             myButtonForeColor = SystemColors.ControlText;
-            string theme = ActiveColorScheme == "" ? DEFAULT_THEME : ActiveColorScheme;
-            string file = Path.Combine(ColorDirectory, theme + ".xml");
+            if (ActiveColorScheme == "")
+            {
+                // The Default theme is built in: the system colours by Day, dark ones by Night.
+                if (ClientConfig.ColorScheme == "Night")
+                {
+                    myFormBackColor = myButtonBackColor = Color.FromArgb(0x26, 0x29, 0x2E);
+                    myFormForeColor = myButtonForeColor = Color.FromArgb(0xE0, 0xE0, 0xE0);
+                }
+                return;
+            }
+            string file = Path.Combine(ColorDirectory, ActiveColorScheme + ".xml");
             try
             {
                 XmlDocument doc = new XmlDocument();
