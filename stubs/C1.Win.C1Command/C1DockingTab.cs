@@ -167,7 +167,9 @@ namespace C1.Win.C1Command
 					g.FillRectangle(SystemBrushes.Window, r);
 				}
 				g.DrawRectangle(SystemPens.ControlDark, r);
-				TextRenderer.DrawText(g, tab.Key.Text, Font, r, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+				// The text contrasts with what it is drawn on: the selected tab's window colour, else the strip.
+				Color text = tab.Key == mySelectedTab ? SystemColors.WindowText : TabAreaBackColor == Color.Transparent ? ForeColor : SystemColors.ControlText;
+				TextRenderer.DrawText(g, tab.Key.Text, Font, r, text, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 			}
 			if (myBorderStyle != BorderStyle.None)
 			{
