@@ -106,6 +106,7 @@ namespace org.fentetix.client
 			}
 			HideLoginScreen();
 			ShowControlCenter();
+			UpdateStatusBarNetworkStatus();
 		}
 
 		/// <summary>

@@ -7,7 +7,8 @@ using org.fentetix.cmcf.dwm;
 namespace org.fentetix.client.workItems
 {
 	/// <summary>
-	/// Second step of the login: tells the server the agency, unit and location the user works for. Result: the agency id.
+	/// Second step of the login: tells the server the agency, unit and location the user works for,
+	/// then logs the CMM in to Jabber (under the agency's short name as its resource). Result: the agency id.
 	/// </summary>
 	public class WIFinishLoginFenteTix : WorkItem
 	{
@@ -38,6 +39,7 @@ namespace org.fentetix.client.workItems
 				using (LoginAPI ws = WebServiceHelper.CreateProxy<LoginAPI>(myCmm, Timeout))
 				{
 					ws.FinishLogin(myCmm.SecurityToken, myAgencyId, myUnitId, myLocationId, myClientType, myClientVersion, myDiagInfo);
+					myCmm.ConnectJabber();
 					return myAgencyId;
 				}
 			}

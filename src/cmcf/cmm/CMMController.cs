@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.NetworkInformation;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using log4net;
+using org.fentetix.cmcf.cmm.fentetixIm;
 using org.fentetix.cmcf.cmm.netprov;
 using org.fentetix.cmcf.exceptions;
 
@@ -38,6 +41,8 @@ namespace org.fentetix.cmcf.cmm
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
+		private const int PING_INTERVAL_MS = 5000;
+		private const int PING_TIMEOUT_MS = 3000;
 
 		private string myUsername = string.Empty;
 		private string myPassword = string.Empty;
@@ -50,10 +55,12 @@ namespace org.fentetix.cmcf.cmm
 		private List<NetworkProviderConfig> myConnectionProviderList = null;
 		// Presence by bare jid, as last reported by the Jabber server.
 		private readonly Dictionary<string, ContactOnlineStatus> myPresence = new Dictionary<string, ContactOnlineStatus>(StringComparer.OrdinalIgnoreCase);
-		private readonly List<string> mySubscribedNodes = new List<string>();
-		private readonly List<string> mySubscribedContacts = new List<string>();
 		// The loaded connection provider plug-in, while it is up.
 		private object myProviderPlugin = null;
+		// The Jabber session, while it is up.
+		private volatile JabberConnection myJabber = null;
+		// Measures the round trip to ServerIp while the connection is up.
+		private System.Threading.Timer myPingTimer = null;
 
 		public string Username
 		{
@@ -135,6 +142,17 @@ namespace org.fentetix.cmcf.cmm
 			}
 		}
 
+		// The Jabber server as "host:port" from connectionConfig.xml; the Jabber domain on the
+		// standard port when missing.
+		private string JabberServerIp
+		{
+			get
+			{
+				string address = Config.GetConnectionSetting("jabberServerIp");
+				return address != "" ? address : JabberServerName + ":5222";
+			}
+		}
+
 		/// <summary>
 		/// The connection provider of the current profile.
 		/// </summary>
@@ -200,6 +218,11 @@ namespace org.fentetix.cmcf.cmm
 				return;
 			}
 			myConnectionProviderStatus = status;
+			if (myPingTimer != null)
+			{
+				myPingTimer.Dispose();
+			}
+			myPingTimer = status == ConnectionStatus.Connected ? new System.Threading.Timer(PingServer, null, 0, PING_INTERVAL_MS) : null;
 			ConnProviderConnectionStatusEventHandler handler = ConnectionProviderConnectionStatusChanged;
 			if (handler != null)
 			{
@@ -273,6 +296,34 @@ namespace org.fentetix.cmcf.cmm
 				ConnectionProviderConnectionType == ConnProviderConnectionType.NONE ? "Manual mode" : "LoggedOff");
 		}
 
+		// Pings ServerIp and reports the round trip (-1 without an answer); above
+		// Config.SlowConnectionThreshold it also reports a slow connection.
+		private void PingServer(object state)
+		{
+			long roundTripTime = -1;
+			try
+			{
+				using (Ping ping = new Ping())
+				{
+					PingReply reply = ping.Send(ServerIp, PING_TIMEOUT_MS);
+					if (reply.Status == IPStatus.Success)
+					{
+						roundTripTime = reply.RoundtripTime;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				myLog.Warn("Ping to '" + ServerIp + "' failed: " + ex.Message);
+			}
+			NetworkConnectionStatusEventArgs e = new NetworkConnectionStatusEventArgs(roundTripTime);
+			OnNetworkConnectionStatusChanged?.Invoke(this, e);
+			if (roundTripTime > Config.GetInstance().SlowConnectionThreshold)
+			{
+				OnSlowConnection?.Invoke(this, e);
+			}
+		}
+
 		public ConnectionStatus IsWebServicesConnected
 		{
 			get { return myWebServicesStatus; }
@@ -332,6 +383,65 @@ namespace org.fentetix.cmcf.cmm
 		#region Jabber state
 
 		/// <summary>
+		/// Connects to the Jabber server as Username with Password and ResourceName, creating the
+		/// account in-band when it is missing, then asks for the roster and announces the user
+		/// available. A failure is logged and leaves Jabber Disconnected.
+		/// </summary>
+		public void ConnectJabber()
+		{
+			try
+			{
+				string[] address = JabberServerIp.Split(':');
+				JabberConnection jabber = new JabberConnection(address[0], int.Parse(address[1]), JabberServerName);
+				jabber.RosterReceived += Jabber_RosterReceived;
+				jabber.PresenceReceived += Jabber_PresenceReceived;
+				jabber.MessageReceived += Jabber_MessageReceived;
+				jabber.Disconnected += Jabber_Disconnected;
+				jabber.Connect(myUsername, myPassword, myResourceName, true);
+				myJabber = jabber;
+				SetJabberConnectionStatus(ConnectionStatus.Connected);
+				jabber.RequestRoster();
+				jabber.SendPresence(JabberConnection.PresenceType.Available);
+			}
+			catch (Exception ex)
+			{
+				myLog.Error("Jabber login of " + myUsername + " at " + JabberServerIp + " failed.", ex);
+			}
+		}
+
+		private void Jabber_RosterReceived(object sender, string[] jids)
+		{
+			OnRoster?.Invoke(this);
+		}
+
+		private void Jabber_PresenceReceived(object sender, string bareJid, string resource, JabberConnection.PresenceType presence)
+		{
+			ContactOnlineStatus status = presence == JabberConnection.PresenceType.Available ? ContactOnlineStatus.Available
+				: presence == JabberConnection.PresenceType.Away ? ContactOnlineStatus.None : ContactOnlineStatus.Unknown;
+			lock (myPresence)
+			{
+				myPresence[bareJid] = status;
+			}
+			int at = bareJid.IndexOf('@');
+			ContactOnlineStatusChanged?.Invoke(this, new ContactOnlineStatusEventArgs(at < 0 ? bareJid : bareJid.Substring(0, at), resource, status));
+		}
+
+		// Chat messages and pubsub items arrive here; nothing handles them yet.
+		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
+		{
+			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
+		}
+
+		private void Jabber_Disconnected(object sender)
+		{
+			// After LogoffJabber the session is already gone and reported.
+			if (sender == myJabber)
+			{
+				LogoffJabber();
+			}
+		}
+
+		/// <summary>
 		/// The last presence known for a contact (bare jid); StatusNotAvailable when none is known.
 		/// </summary>
 		public ContactOnlineStatus JabberCheckContactPresenceInPresenceManager(string jid, bool includeResources)
@@ -344,30 +454,27 @@ namespace org.fentetix.cmcf.cmm
 		}
 
 		/// <summary>
-		/// Subscribes to a pubsub node; requestId identifies the request.
+		/// Subscribes to a pubsub node; requestId identifies the request. A failure (Jabber down,
+		/// refused by the server) is logged.
 		/// </summary>
 		public void SubscribeToJabberNode(string node, string requestId)
 		{
-			lock (mySubscribedNodes)
-			{
-				if (!mySubscribedNodes.Contains(node))
-				{
-					mySubscribedNodes.Add(node);
-				}
-			}
-			myLog.Debug("Subscribed to node " + node + " (" + requestId + ")");
+			JabberConnection jabber = myJabber;
+			bool subscribed = jabber != null && jabber.SubscribeToNode(node);
+			myLog.Debug((subscribed ? "Subscribed to node " : "Could not subscribe to node ") + node + " (" + requestId + ")");
 		}
 
 		/// <summary>
-		/// Leaves a pubsub node and drops what was cached from it; requestId identifies the request.
+		/// Leaves a pubsub node; requestId identifies the request. Nothing to do when Jabber is down.
 		/// </summary>
 		public void UnsubscribeFromJabberNode(string node, string requestId)
 		{
-			lock (mySubscribedNodes)
+			JabberConnection jabber = myJabber;
+			if (jabber != null && jabber.IsConnected)
 			{
-				mySubscribedNodes.Remove(node);
+				jabber.UnsubscribeFromNode(node, requestId);
+				myLog.Debug("Unsubscribed from node " + node + " (" + requestId + ")");
 			}
-			myLog.Debug("Unsubscribed from node " + node + " (" + requestId + ")");
 		}
 
 		/// <summary>
@@ -375,36 +482,32 @@ namespace org.fentetix.cmcf.cmm
 		/// </summary>
 		public void SubscribeToJabberContacts(string[] userIds)
 		{
-			lock (mySubscribedContacts)
+			JabberConnection jabber = myJabber;
+			if (jabber == null)
 			{
-				foreach (string userId in userIds)
-				{
-					string jid = userId + "@" + JabberServerName;
-					if (!mySubscribedContacts.Contains(jid))
-					{
-						mySubscribedContacts.Add(jid);
-					}
-				}
+				throw new WorkItemException("Jabber is not connected.");
+			}
+			foreach (string userId in userIds)
+			{
+				jabber.SubscribeToContact(userId + "@" + JabberServerName);
 			}
 		}
 
 		/// <summary>
-		/// Leaves Jabber: drops the presence table, the contact and node subscriptions, and reports
-		/// the Jabber connection as Disconnected.
+		/// Leaves Jabber: closes the session, drops the presence table and reports the Jabber
+		/// connection as Disconnected.
 		/// </summary>
 		public void LogoffJabber()
 		{
+			JabberConnection jabber = myJabber;
+			myJabber = null;
+			if (jabber != null)
+			{
+				jabber.Disconnect();
+			}
 			lock (myPresence)
 			{
 				myPresence.Clear();
-			}
-			lock (mySubscribedContacts)
-			{
-				mySubscribedContacts.Clear();
-			}
-			lock (mySubscribedNodes)
-			{
-				mySubscribedNodes.Clear();
 			}
 			SetJabberConnectionStatus(ConnectionStatus.Disconnected);
 		}
