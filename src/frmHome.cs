@@ -486,6 +486,10 @@ namespace org.fentetix.client
         outBuilder.Append("</td></tr></table>");
         outBuilder.Append("</body></html>");
 
+        // This logs the full page body at debug level, including message contents. It is logged
+        // before the browser is touched: a browser without an engine (Mono) has no Document.
+        myLog.Debug("Body:" + Environment.NewLine + outBuilder.ToString());
+
         //Open new document, we need to get a new window handle
         myHomeBrowser.Document.OpenNew(true);
 
@@ -500,9 +504,6 @@ namespace org.fentetix.client
         {
           myLog.Debug("Head:" + Environment.NewLine + heads[0].InnerHtml);
         }
-
-        // This logs the full rendered body at debug level, including message contents.
-        myLog.Debug("InnerHtml:" + Environment.NewLine + myHomeBrowser.Document.Body.InnerHtml);
 
       }
       catch (Exception ex)

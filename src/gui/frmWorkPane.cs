@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace org.fentetix.client.gui
 {
@@ -29,6 +30,7 @@ namespace org.fentetix.client.gui
             myIsDocked = isDocked;
             myIsModalDialog = isModalDialog;
             ShowInTaskbar = showInTaskBar;
+            KeyPreview = true;
         }
 
         internal bool DoZOrder
@@ -64,6 +66,19 @@ namespace org.fentetix.client.gui
         {
             AnchorPanels();
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// The function keys work in a pane as in the control center (WorkPaneManager puts it in Tag).
+        /// </summary>
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            frmMain controlCenter = Tag as frmMain;
+            if (!e.Handled && controlCenter != null)
+            {
+                controlCenter.HandleFunctionKeyPress(e);
+            }
         }
     }
 }

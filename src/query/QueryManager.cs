@@ -6,6 +6,7 @@ using System.Reflection;
 using log4net;
 
 using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
 
 namespace org.fentetix.client.query
 {
@@ -32,6 +33,21 @@ namespace org.fentetix.client.query
             myAlertBackColorTable[QueryUrgency.Routine] = Color.LimeGreen;
             myAlertBackColorTable[QueryUrgency.Priority] = Color.Orange;
             myAlertBackColorTable[QueryUrgency.Emergency] = Color.Red;
+            CMCFManager.GetInstance().CMM.QueryResponseReceived += new CMMController.QueryResponseEventHandler(CMM_QueryResponseReceived);
+        }
+
+        /// <summary>
+        /// A query system's response reached the CMM; one with an unknown urgency is logged and dropped.
+        /// </summary>
+        private void CMM_QueryResponseReceived(object sender, string system, string urgency, string subject, string text)
+        {
+            QueryUrgency level;
+            if (!Enum.TryParse(urgency, true, out level) || !Enum.IsDefined(typeof(QueryUrgency), level) || level == QueryUrgency.None)
+            {
+                myLog.Error("Query response from " + system + " dropped: unknown urgency '" + urgency + "'.");
+                return;
+            }
+            AddQueryResponse(new QueryResponse(level, ParseUserStateToQuerySystem(system), subject, text));
         }
 
         public static QueryManager GetInstance()

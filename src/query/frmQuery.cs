@@ -53,6 +53,8 @@ namespace org.fentetix.client.query
             this.Controls.Add(myResponseList);
             this.Controls.Add(myLoginStatusLabel);
             this.ClientSize = new System.Drawing.Size(600, 400);
+            // A margin of the pane's own background, which WorkPaneManager.FlashWorkPane flashes.
+            this.Padding = new Padding(6);
             this.Name = "frmQuery";
             this.Text = "Query";
             this.ResumeLayout(false);

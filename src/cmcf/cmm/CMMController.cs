@@ -5,6 +5,7 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using log4net;
 using org.fentetix.cmcf.cmm.fentetixIm;
 using org.fentetix.cmcf.cmm.netprov;
@@ -30,6 +31,7 @@ namespace org.fentetix.cmcf.cmm
 		public delegate void SlowConnectionEventHandler(object sender, NetworkConnectionStatusEventArgs e);
 		public delegate void SecurityTokenExpiredEventHandler(object sender, EventArgs e);
 		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
+		public delegate void QueryResponseEventHandler(object sender, string system, string urgency, string subject, string text);
 
 		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
 		public event WebServicesConnectionStatusEventHandler OnWebServicesConnectionStatusChanged;
@@ -39,6 +41,7 @@ namespace org.fentetix.cmcf.cmm
 		public event SlowConnectionEventHandler OnSlowConnection;
 		public event SecurityTokenExpiredEventHandler SecurityTokenExpired;
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
+		public event QueryResponseEventHandler QueryResponseReceived;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
 		private const int PING_INTERVAL_MS = 5000;
@@ -430,6 +433,24 @@ namespace org.fentetix.cmcf.cmm
 		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
 		{
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
+			HandleQueryResponse(body, node, payloadXml);
+		}
+
+		// A query system's response: a message whose body is the response text, with a child
+		// <query xmlns='urn:fentetix:query' system='VCIN' urgency='Emergency' subject='...'/>.
+		private void HandleQueryResponse(string body, string node, string payloadXml)
+		{
+			if (node != null || payloadXml == null)
+			{
+				return;
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(payloadXml);
+			XmlElement query = doc.DocumentElement;
+			if (query.LocalName == "query" && query.NamespaceURI == "urn:fentetix:query")
+			{
+				QueryResponseReceived?.Invoke(this, query.GetAttribute("system"), query.GetAttribute("urgency"), query.GetAttribute("subject"), body);
+			}
 		}
 
 		private void Jabber_Disconnected(object sender)

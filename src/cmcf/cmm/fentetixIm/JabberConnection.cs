@@ -345,8 +345,10 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 				return;
 			}
 			XmlElement body = Child(message, "body");
+			// A query child (a query system's response, urn:fentetix:query) goes along as payloadXml.
+			XmlElement query = Child(message, "query");
 			if (body != null)
-				MessageReceived?.Invoke(this, from, body.InnerText, type, null, null);
+				MessageReceived?.Invoke(this, from, body.InnerText, type, null, query == null ? null : query.OuterXml);
 		}
 
 		// Sends the stream header and returns the server's stream features.
