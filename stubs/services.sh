@@ -13,6 +13,7 @@ start_services() {
         Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
         XVFB_PID=$!
         export DISPLAY=:99
+        for i in $(seq 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.2; done
     fi
     if ! listening 5222; then
         rm -rf "$FENTETIX_PROSODY_DIR"
