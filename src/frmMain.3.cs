@@ -444,6 +444,11 @@ namespace org.fentetix.client
 		// Initialize roster (i.e. Get contact list)
 		private void CMM_OnRoster(object sender)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new org.fentetix.cmcf.cmm.CMMController.RosterEventHandler(CMM_OnRoster), new object[] { sender });
+				return;
+			}
 			try
 			{
 				myLog.Debug("Recieved Roster event");

@@ -358,6 +358,11 @@ namespace org.fentetix.client
 
 		private void frmMain_ContactsRefreshed(object sender, ContactsEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new CommonTasksManager.ContactsRefreshedEventHandler(frmMain_ContactsRefreshed), new object[] { sender, e });
+				return;
+			}
 			try
 			{
 				// Order matters: subscribe, rebuild the rows, set presence on them, and only then
@@ -514,6 +519,11 @@ namespace org.fentetix.client
 		/// </summary>
 		private void CMM_ContactOnlineStatusChanged(object sender, ContactOnlineStatusEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new CMMController.ContactOnlineStatusEventHandler(CMM_ContactOnlineStatusChanged), new object[] { sender, e });
+				return;
+			}
 			try
 			{
 				UpdateContactOnlinePresence(e.UserId, e.OnlineStatus, e.Resource);

@@ -236,5 +236,32 @@ namespace org.fentetix.client
 		}
 
 		#endregion
+
+		#region Presence
+
+		private void onlineButton_Click(object sender, EventArgs e)
+		{
+			UpdatePresence(org.fentetix.cmcf.cmm.ContactOnlineStatus.Available, onlineButton, awayButton);
+		}
+
+		private void awayButton_Click(object sender, EventArgs e)
+		{
+			UpdatePresence(org.fentetix.cmcf.cmm.ContactOnlineStatus.None, awayButton, onlineButton);
+		}
+
+		// Sends the user's own presence; the button of the chosen state gets the red border.
+		private void UpdatePresence(org.fentetix.cmcf.cmm.ContactOnlineStatus status, GraphicalButton chosen, GraphicalButton other)
+		{
+			chosen.InnerBorderColor = System.Drawing.Color.Red;
+			chosen.OuterBorderColor = System.Drawing.Color.Red;
+			other.InnerBorderColor = System.Drawing.Color.Gray;
+			other.OuterBorderColor = System.Drawing.Color.Gray;
+			WIUpdatePresence workItem = new WIUpdatePresence(status, CMCFManager.GetInstance().CMM, 5, 1, 0);
+			workItem.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiUpdatePresence_OnWorkItemComplete);
+			workItem.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiUpdatePresence_OnWorkItemFailed);
+			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
+		}
+
+		#endregion
 	}
 }

@@ -447,6 +447,11 @@ namespace org.fentetix.client
 
         private void frmMain_AgenciesRefreshed(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new CommonTasksManager.AgenciesRefreshedEventHandler(frmMain_AgenciesRefreshed), new object[] { sender, e });
+                return;
+            }
             // Agency data feeds contact presence, so every contact's presence is redrawn after
             // agencies refresh.
             this.UpdateAllContactsPresence();
@@ -454,6 +459,11 @@ namespace org.fentetix.client
 
         private void frmMain_ContactsRefreshFailed(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new CommonTasksManager.ContactsRefreshFailedEventHandler(frmMain_ContactsRefreshFailed), new object[] { sender, e });
+                return;
+            }
             this.UpdateStatusBarMsg("Contacts refresh failed");
             // The grid is enabled even on failure, so it is never left disabled after a refresh
             // ends.

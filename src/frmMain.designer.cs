@@ -790,7 +790,7 @@ namespace org.fentetix.client
             this.grdContacts.DoubleClick += new System.EventHandler(this.grdContacts_DoubleClick);
             this.grdContacts.Resize += new System.EventHandler(this.grdContacts_Resize);
             // 
-            // onlineButton (presence buttons; no handler in the first commit)
+            // onlineButton (presence buttons: the user's own presence)
             // 
             this.onlineButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.onlineButton.BackColor = System.Drawing.SystemColors.Control;
@@ -804,6 +804,7 @@ namespace org.fentetix.client
             this.onlineButton.Size = new System.Drawing.Size(90, 36);
             this.onlineButton.TabIndex = 1;
             this.onlineButton.Text = "Online";
+            this.onlineButton.Click += new System.EventHandler(this.onlineButton_Click);
             // 
             // awayButton
             // 
@@ -819,6 +820,7 @@ namespace org.fentetix.client
             this.awayButton.Size = new System.Drawing.Size(90, 36);
             this.awayButton.TabIndex = 2;
             this.awayButton.Text = "Away";
+            this.awayButton.Click += new System.EventHandler(this.awayButton_Click);
             // 
             // voipContextMenuStrip
             // 
@@ -895,13 +897,13 @@ namespace org.fentetix.client
             this.connectionStatusImages.Images.Add(global::org.fentetix.client.Properties.Resources.green32);
             // 
             // presenceImages: image k shows presence value k (ContactOnlineStatus: 0 Unknown = offline,
-            // 1 Available, 2 None = online without a status, 3 StatusNotAvailable)
+            // 1 Available, 2 None = away, 3 StatusNotAvailable)
             // 
             this.presenceImages.ColorDepth = System.Windows.Forms.ColorDepth.Depth24Bit;
             this.presenceImages.ImageSize = new System.Drawing.Size(12, 12);
             this.presenceImages.Images.Add(global::org.fentetix.client.Properties.Resources.Black32);
             this.presenceImages.Images.Add(global::org.fentetix.client.Properties.Resources.green32);
-            this.presenceImages.Images.Add(global::org.fentetix.client.Properties.Resources.green32);
+            this.presenceImages.Images.Add(global::org.fentetix.client.Properties.Resources.yellow32);
             this.presenceImages.Images.Add(global::org.fentetix.client.Properties.Resources.Black32);
             // 
             // button1

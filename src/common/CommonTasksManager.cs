@@ -1,17 +1,20 @@
 using System;
+using System.Collections;
 using System.Reflection;
 using log4net;
+using org.fentetix.client.directory;
 using org.fentetix.client.workItems;
 using org.fentetix.client.ws.LocationAPI;
+using org.fentetix.client.ws.ProfileAPI;
 using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
 
 namespace org.fentetix.client.common
 {
     /// <summary>
     /// Refreshes the lists the control center shares (contacts, agencies, locations) and reports
-    /// through its events. Fetching contacts and agencies from the server comes with the contacts
-    /// work; until then those requests are only logged.
+    /// through its events, raised on the work items' threads.
     /// </summary>
     public class CommonTasksManager
     {
@@ -73,14 +76,73 @@ namespace org.fentetix.client.common
         {
         }
 
+        /// <summary>
+        /// Fetches the user's contacts into the Session key "org.fentetix.client.myContactList"
+        /// (Hashtable userId -> ContactProfile) and raises ContactsRefreshed, or ContactsRefreshFailed.
+        /// ContactList hears which contacts came or went since the last refresh. The roster needs no
+        /// request of its own: the ContactsRefreshed handler subscribes to every contact's presence,
+        /// and the Jabber server answers a subscription with the contact's current presence.
+        /// </summary>
         public void GetContacts(bool refreshJabberRoster)
         {
-            myLog.Info("GetContacts(" + refreshJabberRoster + "): fetching contacts is not available yet.");
+            myLog.Debug("GetContacts(" + refreshJabberRoster + ")");
+            WIGetContacts workItem = new WIGetContacts(CMCFManager.GetInstance().CMM, 7, 2, 0);
+            workItem.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetContacts_OnWorkItemComplete);
+            workItem.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetContacts_OnWorkItemFailed);
+            CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
         }
 
+        private void wiGetContacts_OnWorkItemComplete(object sender, WorkItemEventArgs e)
+        {
+            // Presence starts from the server's online flag; Jabber presence replaces it in the grid.
+            Hashtable contacts = new Hashtable();
+            foreach (UserActiveProfile profile in (UserActiveProfile[])e.Result)
+            {
+                contacts[profile.user.userId] = new ContactProfile(profile, profile.user.online ? ContactOnlineStatus.Available : ContactOnlineStatus.Unknown);
+            }
+            Session.GetInstance().Update("org.fentetix.client.myContactList", contacts);
+            if (ContactsRefreshed != null)
+            {
+                ContactsRefreshed(this, new ContactsEventArgs());
+            }
+            string[] userIds = new string[contacts.Count];
+            contacts.Keys.CopyTo(userIds, 0);
+            ContactList.getInstance().Update(CMCFManager.GetInstance().CMM.Username, userIds);
+        }
+
+        private void wiGetContacts_OnWorkItemFailed(object sender, WorkItemEventArgs e)
+        {
+            myLog.Error("Getting the contacts failed: " + e.ErrorDescr);
+            if (ContactsRefreshFailed != null)
+            {
+                ContactsRefreshFailed(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Fetches all agencies into the Session key "org.fentetix.client.allAgenciesList" (Agency[])
+        /// and raises AgenciesRefreshed; a failure is logged.
+        /// </summary>
         public void GetAllAgencies()
         {
-            myLog.Info("GetAllAgencies: fetching agencies is not available yet.");
+            WIGetAllAgencies workItem = new WIGetAllAgencies(CMCFManager.GetInstance().CMM, 6, 2, 0);
+            workItem.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetAllAgencies_OnWorkItemComplete);
+            workItem.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetAllAgencies_OnWorkItemFailed);
+            CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
+        }
+
+        private void wiGetAllAgencies_OnWorkItemComplete(object sender, WorkItemEventArgs e)
+        {
+            Session.GetInstance().Update("org.fentetix.client.allAgenciesList", e.Result);
+            if (AgenciesRefreshed != null)
+            {
+                AgenciesRefreshed(this, EventArgs.Empty);
+            }
+        }
+
+        private void wiGetAllAgencies_OnWorkItemFailed(object sender, WorkItemEventArgs e)
+        {
+            myLog.Error("Getting all agencies failed: " + e.ErrorDescr);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace org.fentetix.client.directory
 {
     /// <summary>
@@ -14,6 +16,10 @@ namespace org.fentetix.client.directory
         private static ContactList myInstance;
         private static readonly object myInstanceLock = new object();
 
+        // Whose contacts were last refreshed, and their user ids.
+        private string myOwner;
+        private HashSet<string> myUserIds = new HashSet<string>();
+
         private ContactList()
         {
         }
@@ -27,6 +33,36 @@ namespace org.fentetix.client.directory
                     myInstance = new ContactList();
                 }
                 return myInstance;
+            }
+        }
+
+        /// <summary>
+        /// Takes the user ids of a refreshed contact list of owner. Against the last refresh of the
+        /// same owner, raises AddContactTrigger for each new id and RemoveContactTrigger for each one gone.
+        /// </summary>
+        internal void Update(string owner, ICollection<string> userIds)
+        {
+            HashSet<string> last = myUserIds;
+            bool sameOwner = owner == myOwner;
+            myOwner = owner;
+            myUserIds = new HashSet<string>(userIds);
+            if (!sameOwner)
+            {
+                return;
+            }
+            foreach (string userId in myUserIds)
+            {
+                if (!last.Contains(userId))
+                {
+                    AddContactTrigger?.Invoke(userId);
+                }
+            }
+            foreach (string userId in last)
+            {
+                if (!myUserIds.Contains(userId))
+                {
+                    RemoveContactTrigger?.Invoke(userId);
+                }
             }
         }
     }

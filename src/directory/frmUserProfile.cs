@@ -1,14 +1,17 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
+using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.messaginghelper;
 
 namespace org.fentetix.client.directory
 {
     /// <summary>
-    /// A user's profile, with a button that opens a conversation with the user.
+    /// A user's profile, with a button that opens a conversation with the user. Name and agency
+    /// come from the contact's profile as the server last sent it (Session "org.fentetix.client.myContactList").
     /// </summary>
     public class frmUserProfile : frmWorkPane
     {
@@ -24,6 +27,12 @@ namespace org.fentetix.client.directory
             myUserId = userId;
             InitializeComponent();
             myUserIdLabel.Text = "User: " + userId;
+            ContactProfile contact = (ContactProfile)((Hashtable)Session.GetInstance()["org.fentetix.client.myContactList"])[userId];
+            if (contact != null)
+            {
+                myNameLabel.Text = "Name: " + contact.Profile.user.firstName + " " + contact.Profile.user.lastName;
+                myAgencyLabel.Text = "Agency: " + contact.Profile.currentAgency.agencyName + " (" + contact.Profile.currentAgency.agencyShortName + ")";
+            }
         }
 
         private void InitializeComponent()
@@ -38,7 +47,6 @@ namespace org.fentetix.client.directory
             myUserIdLabel.Size = new Size(360, 20);
             myUserIdLabel.Name = "myUserIdLabel";
 
-            // Name and agency come with the profile from the server.
             myNameLabel.Location = new Point(12, 40);
             myNameLabel.Size = new Size(360, 20);
             myNameLabel.Name = "myNameLabel";

@@ -494,6 +494,19 @@ namespace org.fentetix.cmcf.cmm
 		}
 
 		/// <summary>
+		/// Tells the user's contacts that the user is available (Available) or away (any other status).
+		/// </summary>
+		public void SetPresence(ContactOnlineStatus status)
+		{
+			JabberConnection jabber = myJabber;
+			if (jabber == null)
+			{
+				throw new WorkItemException("Jabber is not connected.");
+			}
+			jabber.SendPresence(status == ContactOnlineStatus.Available ? JabberConnection.PresenceType.Available : JabberConnection.PresenceType.Away);
+		}
+
+		/// <summary>
 		/// Leaves Jabber: closes the session, drops the presence table and reports the Jabber
 		/// connection as Disconnected.
 		/// </summary>
