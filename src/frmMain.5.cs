@@ -76,6 +76,7 @@ namespace org.fentetix.client
             org.fentetix.client.incidents.frmIncidents form = new org.fentetix.client.incidents.frmIncidents(true, false, true /*show as searching*/, false);
             WorkPaneManager.GetInstance().DisplayWorkPane(form);
             ButtonManager.GetInstance().SetButtonWindowForID(ButtonTypes.Incidents, form);
+            form.IncidentTreeSelectionChanged += new org.fentetix.client.incidents.frmIncidents.IncidentTreeSelectionChangedEventHandler(incidentForm_IncidentTreeSelectionChanged);
 
             return form;
         }
@@ -887,6 +888,7 @@ namespace org.fentetix.client
 
         private void cmd_CheckedChanged(object sender, EventArgs e)
         {
+            OpenIncidentTreeFromIncidentSummaryPanel((Control)sender);
         }
 
         private void OpenIncidentTreeFromIncidentSummaryPanel(Control sender)

@@ -9,6 +9,7 @@ using log4net;
 using org.fentetix.client.incidents.workItems;
 using org.fentetix.client.ws.IncidentAPI;
 using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
 
 namespace org.fentetix.client.incidents
@@ -30,6 +31,7 @@ namespace org.fentetix.client.incidents
 
         private static IncidentManager myInstance;
         private static readonly object myInstanceLock = new object();
+        private const string INCIDENTS_NODE = "fentetix/incidents/list";
 
         private readonly SynchronizationContext mySyncContext;
         private XmlDocument myIncidents;
@@ -39,6 +41,7 @@ namespace org.fentetix.client.incidents
         {
             mySyncContext = SynchronizationContext.Current;
             myIncidents = NewIncidentsDocument();
+            CMCFManager.GetInstance().CMM.PubSubItemReceived += new CMMController.PubSubItemEventHandler(CMM_PubSubItemReceived);
         }
 
         public static IncidentManager GetInstance()
@@ -162,6 +165,75 @@ namespace org.fentetix.client.incidents
         {
             myLog.Error("wiGetActiveIncidents failed: " + e.ErrorDescr, e.Exception);
             myWiGetActiveIncidents = null;
+        }
+
+        /// <summary>
+        /// An item of the incident list node: one incident as the server keeps it,
+        /// &lt;incident id displayId title stateId stateName active/&gt;. It replaces the incident with
+        /// the same id; active="false" closes it. A new incident is unviewed.
+        /// </summary>
+        private void CMM_PubSubItemReceived(object sender, string node, string payloadXml)
+        {
+            if (node != INCIDENTS_NODE)
+            {
+                return;
+            }
+            try
+            {
+                XmlDocument item = new XmlDocument();
+                item.LoadXml(payloadXml);
+                XmlElement update = item.DocumentElement;
+                if (update.LocalName != "incident")
+                {
+                    throw new FormatException("Not an incident.");
+                }
+                lock (this)
+                {
+                    XmlDocument received = (XmlDocument)myIncidents.CloneNode(true);
+                    XmlElement old = FindById(received.SelectNodes("//incident"), update.GetAttribute("id"));
+                    if (update.GetAttribute("active") != "false")
+                    {
+                        XmlElement state = FindById(received.SelectNodes("//state"), update.GetAttribute("stateId"));
+                        if (state == null)
+                        {
+                            state = (XmlElement)received.DocumentElement.AppendChild(received.CreateElement("state"));
+                            state.SetAttribute("id", update.GetAttribute("stateId"));
+                            state.SetAttribute("name", update.GetAttribute("stateName"));
+                        }
+                        XmlElement incident = (XmlElement)state.AppendChild(received.CreateElement("incident"));
+                        incident.SetAttribute("id", update.GetAttribute("id"));
+                        incident.SetAttribute("displayId", update.GetAttribute("displayId"));
+                        incident.SetAttribute("title", update.GetAttribute("title"));
+                    }
+                    if (old != null)
+                    {
+                        XmlNode oldState = old.ParentNode;
+                        oldState.RemoveChild(old);
+                        if (oldState.SelectSingleNode("incident") == null)
+                        {
+                            oldState.ParentNode.RemoveChild(oldState);
+                        }
+                    }
+                    myIncidents = MergeViewed(received, myIncidents);
+                }
+                Raise(delegate { OnIncidentsRefreshed(); });
+            }
+            catch (Exception ex)
+            {
+                myLog.Error("Reading an update of the incident list failed: " + payloadXml, ex);
+            }
+        }
+
+        private static XmlElement FindById(XmlNodeList elements, string id)
+        {
+            foreach (XmlElement element in elements)
+            {
+                if (element.GetAttribute("id") == id)
+                {
+                    return element;
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -61,6 +61,7 @@ namespace org.fentetix.client.incidents
 
         /// <summary>
         /// Selects and expands the state's node; clears the selection when the state has no incidents.
+        /// A selected incident of that state stays selected.
         /// </summary>
         public void SelectNode(string stateId)
         {
@@ -69,7 +70,10 @@ namespace org.fentetix.client.incidents
                 if (((State)stateNode.Tag).stateId == stateId)
                 {
                     stateNode.Expand();
-                    myIncidentTree.SelectedNode = stateNode;
+                    if (SelectedState() != stateNode.Tag)
+                    {
+                        myIncidentTree.SelectedNode = stateNode;
+                    }
                     return;
                 }
             }
@@ -102,6 +106,8 @@ namespace org.fentetix.client.incidents
         private void FillTree()
         {
             string selectedStateId = SelectedState() != null ? SelectedState().stateId : null;
+            // Refilling keeps the user's choice of state; it is not a new selection to report.
+            myIncidentTree.AfterSelect -= new TreeViewEventHandler(myIncidentTree_AfterSelect);
             myIncidentTree.BeginUpdate();
             myIncidentTree.Nodes.Clear();
             foreach (XmlElement state in IncidentManager.GetInstance().XmlGetIncidentTreeNode().SelectNodes("//state"))
@@ -137,6 +143,7 @@ namespace org.fentetix.client.incidents
             {
                 SelectNode(selectedStateId);
             }
+            myIncidentTree.AfterSelect += new TreeViewEventHandler(myIncidentTree_AfterSelect);
         }
 
         /// <summary>

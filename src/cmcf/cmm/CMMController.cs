@@ -30,6 +30,7 @@ namespace org.fentetix.cmcf.cmm
 		public delegate void SlowConnectionEventHandler(object sender, NetworkConnectionStatusEventArgs e);
 		public delegate void SecurityTokenExpiredEventHandler(object sender, EventArgs e);
 		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
+		public delegate void PubSubItemEventHandler(object sender, string node, string payloadXml);
 
 		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
 		public event WebServicesConnectionStatusEventHandler OnWebServicesConnectionStatusChanged;
@@ -39,6 +40,7 @@ namespace org.fentetix.cmcf.cmm
 		public event SlowConnectionEventHandler OnSlowConnection;
 		public event SecurityTokenExpiredEventHandler SecurityTokenExpired;
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
+		public event PubSubItemEventHandler PubSubItemReceived;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
 		private const int PING_INTERVAL_MS = 5000;
@@ -430,6 +432,16 @@ namespace org.fentetix.cmcf.cmm
 		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
 		{
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
+			if (node != null)
+			{
+				HandlePubSubItem(node, payloadXml);
+			}
+		}
+
+		// A published item of a subscribed node (e.g. the incident list) goes to whoever listens.
+		private void HandlePubSubItem(string node, string payloadXml)
+		{
+			PubSubItemReceived?.Invoke(this, node, payloadXml);
 		}
 
 		private void Jabber_Disconnected(object sender)
