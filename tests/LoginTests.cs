@@ -13,7 +13,7 @@ namespace org.fentetix.tests
     [Collection("frmMain")]
     public class LoginTests
     {
-        private static void TypeLogin(frmMain form, string user, string password)
+        internal static void TypeLogin(frmMain form, string user, string password)
         {
             Forms.Field<TextBox>(form, "txtUsername").Text = user;
             Forms.Field<TextBox>(form, "txtPassword").Text = password;
@@ -22,7 +22,7 @@ namespace org.fentetix.tests
 
         // The program has one frmMain for its lifetime; the disposed forms of earlier tests stay
         // subscribed to LocationsRefreshed, and the first one's failing Invoke stops the event.
-        private static void DropDisposedFormsFromLocationsRefreshed()
+        internal static void DropDisposedFormsFromLocationsRefreshed()
         {
             FieldInfo field = typeof(CommonTasksManager).GetField("LocationsRefreshed", BindingFlags.Instance | BindingFlags.NonPublic);
             Delegate handlers = (Delegate)field.GetValue(CommonTasksManager.GetInstance());
