@@ -31,6 +31,7 @@ namespace org.fentetix.cmcf.cmm
 		public delegate void SlowConnectionEventHandler(object sender, NetworkConnectionStatusEventArgs e);
 		public delegate void SecurityTokenExpiredEventHandler(object sender, EventArgs e);
 		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
+		public delegate void PubSubItemEventHandler(object sender, string node, string payloadXml);
 		public delegate void QueryResponseEventHandler(object sender, string system, string urgency, string subject, string text);
 
 		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
@@ -41,6 +42,7 @@ namespace org.fentetix.cmcf.cmm
 		public event SlowConnectionEventHandler OnSlowConnection;
 		public event SecurityTokenExpiredEventHandler SecurityTokenExpired;
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
+		public event PubSubItemEventHandler PubSubItemReceived;
 		public event QueryResponseEventHandler QueryResponseReceived;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
@@ -433,6 +435,10 @@ namespace org.fentetix.cmcf.cmm
 		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
 		{
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
+			if (node != null)
+			{
+				HandlePubSubItem(node, payloadXml);
+			}
 			HandleQueryResponse(body, node, payloadXml);
 		}
 
@@ -451,6 +457,12 @@ namespace org.fentetix.cmcf.cmm
 			{
 				QueryResponseReceived?.Invoke(this, query.GetAttribute("system"), query.GetAttribute("urgency"), query.GetAttribute("subject"), body);
 			}
+		}
+
+		// A published item of a subscribed node (e.g. the incident list) goes to whoever listens.
+		private void HandlePubSubItem(string node, string payloadXml)
+		{
+			PubSubItemReceived?.Invoke(this, node, payloadXml);
 		}
 
 		private void Jabber_Disconnected(object sender)
@@ -512,6 +524,19 @@ namespace org.fentetix.cmcf.cmm
 			{
 				jabber.SubscribeToContact(userId + "@" + JabberServerName);
 			}
+		}
+
+		/// <summary>
+		/// Tells the user's contacts that the user is available (Available) or away (any other status).
+		/// </summary>
+		public void SetPresence(ContactOnlineStatus status)
+		{
+			JabberConnection jabber = myJabber;
+			if (jabber == null)
+			{
+				throw new WorkItemException("Jabber is not connected.");
+			}
+			jabber.SendPresence(status == ContactOnlineStatus.Available ? JabberConnection.PresenceType.Available : JabberConnection.PresenceType.Away);
 		}
 
 		/// <summary>
