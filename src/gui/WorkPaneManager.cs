@@ -62,12 +62,7 @@ namespace org.fentetix.client.gui
 
         public void DisplayWorkPane(frmWorkPane pane)
         {
-            pane.Tag = myControlCenter;
-            if (!myWorkPanes.Contains(pane))
-            {
-                myWorkPanes.Add(pane);
-                pane.FormClosed += new FormClosedEventHandler(pane_FormClosed);
-            }
+            AddWorkPane(pane);
             if (!pane.IsDocked && !pane.Visible)
             {
                 CenterOnControlCenter(pane);
@@ -104,6 +99,19 @@ namespace org.fentetix.client.gui
                 PlaceDockedPane(pane);
             }
             pane.Activate();
+        }
+
+        /// <summary>
+        /// Keeps a pane among the work panes (closed with them) without showing it.
+        /// </summary>
+        internal void AddWorkPane(frmWorkPane pane)
+        {
+            pane.Tag = myControlCenter;
+            if (!myWorkPanes.Contains(pane))
+            {
+                myWorkPanes.Add(pane);
+                pane.FormClosed += new FormClosedEventHandler(pane_FormClosed);
+            }
         }
 
         private void pane_FormClosed(object sender, FormClosedEventArgs e)

@@ -5,6 +5,7 @@ using log4net;
 
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
+using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 
 namespace org.fentetix.client.messaging
@@ -30,6 +31,7 @@ namespace org.fentetix.client.messaging
 
         private MessageManager()
         {
+            CMCFManager.GetInstance().CMM.OnJabberMessage += new CMMController.JabberMessageEventHandler(CMM_OnJabberMessage);
         }
 
         public static MessageManager GetInstance()
@@ -50,6 +52,66 @@ namespace org.fentetix.client.messaging
         public void SetMainForm(frmMain mainForm)
         {
             myMainForm = mainForm;
+        }
+
+        // Arrives on the Jabber reader thread; the message is handled on the control center's.
+        private void CMM_OnJabberMessage(object sender, JabberMessageEventArgs e)
+        {
+            frmMain mainForm = myMainForm;
+            if (mainForm == null || mainForm.IsDisposed || !mainForm.IsHandleCreated)
+            {
+                myLog.Warn("Message from " + e.FromEntity.Id + " dropped: no control center.");
+                return;
+            }
+            mainForm.BeginInvoke(new MethodInvoker(delegate { ReceiveMessage(e); }));
+        }
+
+        // Adds the message to the conversation pane of its sender, opening a new pane when there is
+        // none (a docked one waits behind the Messaging button, a floating one shows), then raises
+        // the event of the sender's kind.
+        private void ReceiveMessage(JabberMessageEventArgs e)
+        {
+            JabberEntity from = e.FromEntity;
+            frmMessaging pane = FindPane(from.Id) ?? new frmMessaging(from.Id, true, true, IsPaneDocked(from), false);
+            OpenPane(pane, !pane.IsDocked && !pane.Visible);
+            pane.AppendMessage(from.Id, e.Body);
+            MessageReceivedEventHandler handler;
+            switch (from.EntityType)
+            {
+                case JabberEntityType.GroupChat:
+                    handler = GroupChatMessageReceived;
+                    break;
+                case JabberEntityType.IncidentChat:
+                    handler = IncidenChatMessageReceived;
+                    break;
+                default:
+                    handler = OneToOneMessageReceived;
+                    break;
+            }
+            if (handler != null)
+            {
+                handler(e);
+            }
+        }
+
+        /// <summary>
+        /// Keeps a conversation pane among the work panes, shown or not; a docked one becomes the
+        /// pane of the Messaging button.
+        /// </summary>
+        internal static void OpenPane(frmMessaging pane, bool show)
+        {
+            if (show)
+            {
+                WorkPaneManager.GetInstance().DisplayWorkPane(pane);
+            }
+            else
+            {
+                WorkPaneManager.GetInstance().AddWorkPane(pane);
+            }
+            if (pane.IsDocked && ButtonManager.GetInstance().GetButtonWindow(ButtonTypes.Messaging) != pane)
+            {
+                ButtonManager.GetInstance().SetButtonWindowForID(ButtonTypes.Messaging, pane);
+            }
         }
 
         /// <summary>

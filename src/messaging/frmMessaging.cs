@@ -1,8 +1,12 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
+using log4net;
+
 using org.fentetix.client.gui;
+using org.fentetix.cmcf;
 
 namespace org.fentetix.client.messaging
 {
@@ -11,6 +15,7 @@ namespace org.fentetix.client.messaging
     /// </summary>
     public class frmMessaging : frmWorkPane
     {
+        private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private const int FLASH_TOGGLES = 6;
 
         private readonly string myWithId;
@@ -55,12 +60,12 @@ namespace org.fentetix.client.messaging
             myMessageBox.Multiline = true;
             myMessageBox.Name = "myMessageBox";
 
-            // Sending goes through the CMM's Jabber connection, which the messaging work adds.
             mySendButton.Dock = DockStyle.Right;
-            mySendButton.Enabled = false;
+            mySendButton.Enabled = myWithId != null;
             mySendButton.Name = "mySendButton";
             mySendButton.Text = "Send";
             mySendButton.Width = 80;
+            mySendButton.Click += new EventHandler(mySendButton_Click);
 
             inputPanel.Dock = DockStyle.Bottom;
             inputPanel.Height = 60;
@@ -73,6 +78,9 @@ namespace org.fentetix.client.messaging
             this.Controls.Add(myConversationBox);
             this.Controls.Add(inputPanel);
             this.Controls.Add(myWithLabel);
+            this.AcceptButton = mySendButton;
+            // The pane's own background shows as a frame round the conversation, so that it flashes.
+            this.Padding = new Padding(5);
             this.ClientSize = new Size(400, 400);
             this.Name = "frmMessaging";
             this.Text = "Messaging";
@@ -85,6 +93,37 @@ namespace org.fentetix.client.messaging
         internal string WithId
         {
             get { return myWithId; }
+        }
+
+        /// <summary>
+        /// Adds a line "from: text" to the conversation.
+        /// </summary>
+        internal void AppendMessage(string from, string text)
+        {
+            myConversationBox.AppendText(from + ": " + text + Environment.NewLine);
+        }
+
+        // Sends the typed text to the user through the CMM and adds it to the conversation; a
+        // failure is shown in the conversation and the text stays in the box.
+        private void mySendButton_Click(object sender, EventArgs e)
+        {
+            string text = myMessageBox.Text.Trim();
+            if (text == "")
+            {
+                return;
+            }
+            try
+            {
+                CMCFManager.GetInstance().CMM.SendMessage(myWithId, text);
+                AppendMessage(CMCFManager.GetInstance().CMM.Username, text);
+                myMessageBox.Clear();
+            }
+            catch (Exception ex)
+            {
+                myLog.Error("Message to " + myWithId + " not sent.", ex);
+                AppendMessage("Not sent", ex.Message);
+            }
+            myMessageBox.Focus();
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using org.fentetix.client.common;
-using org.fentetix.client.gui;
 using org.fentetix.client.messaging;
 
 namespace org.fentetix.client.messaginghelper
@@ -13,7 +12,7 @@ namespace org.fentetix.client.messaginghelper
         {
             frmMessaging pane = MessageManager.FindPane(userId)
                 ?? new frmMessaging(userId, true, true, ClientConfig.GetInstance().DockNewOutGoingMessagePanes, false);
-            WorkPaneManager.GetInstance().DisplayWorkPane(pane);
+            MessageManager.OpenPane(pane, true);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace org.fentetix.cmcf.cmm
 		public delegate void SlowConnectionEventHandler(object sender, NetworkConnectionStatusEventArgs e);
 		public delegate void SecurityTokenExpiredEventHandler(object sender, EventArgs e);
 		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
+		public delegate void JabberMessageEventHandler(object sender, JabberMessageEventArgs e);
 
 		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
 		public event WebServicesConnectionStatusEventHandler OnWebServicesConnectionStatusChanged;
@@ -39,6 +40,7 @@ namespace org.fentetix.cmcf.cmm
 		public event SlowConnectionEventHandler OnSlowConnection;
 		public event SecurityTokenExpiredEventHandler SecurityTokenExpired;
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
+		public event JabberMessageEventHandler OnJabberMessage;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
 		private const int PING_INTERVAL_MS = 5000;
@@ -426,10 +428,25 @@ namespace org.fentetix.cmcf.cmm
 			ContactOnlineStatusChanged?.Invoke(this, new ContactOnlineStatusEventArgs(at < 0 ? bareJid : bareJid.Substring(0, at), resource, status));
 		}
 
-		// Chat messages and pubsub items arrive here; nothing handles them yet.
+		// Chat messages and pubsub items arrive here.
 		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
 		{
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
+			RaiseChatMessage(fromJid, body, type, node);
+		}
+
+		// A conversation message (not a pubsub item, a headline or one from the server itself) goes to
+		// OnJabberMessage: a groupchat one from its chat room (the room name), any other from the user
+		// (the id without the Jabber domain).
+		private void RaiseChatMessage(string fromJid, string body, string type, string node)
+		{
+			int at = fromJid.IndexOf('@');
+			if (node != null || type == "headline" || at < 0)
+			{
+				return;
+			}
+			JabberEntity from = new JabberEntity(fromJid.Substring(0, at), type == "groupchat" ? JabberEntityType.GroupChat : JabberEntityType.User);
+			OnJabberMessage?.Invoke(this, new JabberMessageEventArgs(from, body));
 		}
 
 		private void Jabber_Disconnected(object sender)
@@ -491,6 +508,19 @@ namespace org.fentetix.cmcf.cmm
 			{
 				jabber.SubscribeToContact(userId + "@" + JabberServerName);
 			}
+		}
+
+		/// <summary>
+		/// Sends a chat message to a user (id without the Jabber domain).
+		/// </summary>
+		public void SendMessage(string userId, string text)
+		{
+			JabberConnection jabber = myJabber;
+			if (jabber == null || !jabber.IsConnected)
+			{
+				throw new WorkItemException("Jabber is not connected.");
+			}
+			jabber.SendMessage(userId + "@" + JabberServerName, text);
 		}
 
 		/// <summary>

@@ -1,7 +1,7 @@
 namespace org.fentetix.cmcf.cmm
 {
 	/// <summary>
-	/// A Jabber conversation partner: a user (bare jid) or a chat room.
+	/// A Jabber conversation partner: a user or a chat room.
 	/// </summary>
 	public class JabberEntity
 	{
@@ -15,7 +15,7 @@ namespace org.fentetix.cmcf.cmm
 		}
 
 		/// <summary>
-		/// Bare jid of a user, or the room name of a chat.
+		/// The user id (without the Jabber domain), or the room name of a chat.
 		/// </summary>
 		public string Id
 		{
