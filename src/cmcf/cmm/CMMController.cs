@@ -33,6 +33,7 @@ namespace org.fentetix.cmcf.cmm
 		public delegate void ContactOnlineStatusEventHandler(object sender, ContactOnlineStatusEventArgs e);
 		public delegate void PubSubItemEventHandler(object sender, string node, string payloadXml);
 		public delegate void QueryResponseEventHandler(object sender, string system, string urgency, string subject, string text);
+		public delegate void JabberMessageEventHandler(object sender, JabberMessageEventArgs e);
 
 		public event ConnProviderConnectionStatusEventHandler ConnectionProviderConnectionStatusChanged;
 		public event WebServicesConnectionStatusEventHandler OnWebServicesConnectionStatusChanged;
@@ -44,6 +45,7 @@ namespace org.fentetix.cmcf.cmm
 		public event ContactOnlineStatusEventHandler ContactOnlineStatusChanged;
 		public event PubSubItemEventHandler PubSubItemReceived;
 		public event QueryResponseEventHandler QueryResponseReceived;
+		public event JabberMessageEventHandler OnJabberMessage;
 
 		private const string DEFAULT_JABBER_SERVER_NAME = "localhost";
 		private const int PING_INTERVAL_MS = 5000;
@@ -431,7 +433,7 @@ namespace org.fentetix.cmcf.cmm
 			ContactOnlineStatusChanged?.Invoke(this, new ContactOnlineStatusEventArgs(at < 0 ? bareJid : bareJid.Substring(0, at), resource, status));
 		}
 
-		// Chat messages and pubsub items arrive here; nothing handles them yet.
+		// Chat messages and pubsub items arrive here.
 		private void Jabber_MessageReceived(object sender, string fromJid, string body, string type, string node, string payloadXml)
 		{
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
@@ -440,6 +442,7 @@ namespace org.fentetix.cmcf.cmm
 				HandlePubSubItem(node, payloadXml);
 			}
 			HandleQueryResponse(body, node, payloadXml);
+			RaiseChatMessage(fromJid, body, type, node);
 		}
 
 		// A query system's response: a message whose body is the response text, with a child
@@ -463,6 +466,20 @@ namespace org.fentetix.cmcf.cmm
 		private void HandlePubSubItem(string node, string payloadXml)
 		{
 			PubSubItemReceived?.Invoke(this, node, payloadXml);
+		}
+
+		// A conversation message (not a pubsub item, a headline or one from the server itself) goes to
+		// OnJabberMessage: a groupchat one from its chat room (the room name), any other from the user
+		// (the id without the Jabber domain).
+		private void RaiseChatMessage(string fromJid, string body, string type, string node)
+		{
+			int at = fromJid.IndexOf('@');
+			if (node != null || type == "headline" || at < 0)
+			{
+				return;
+			}
+			JabberEntity from = new JabberEntity(fromJid.Substring(0, at), type == "groupchat" ? JabberEntityType.GroupChat : JabberEntityType.User);
+			OnJabberMessage?.Invoke(this, new JabberMessageEventArgs(from, body));
 		}
 
 		private void Jabber_Disconnected(object sender)
@@ -537,6 +554,19 @@ namespace org.fentetix.cmcf.cmm
 				throw new WorkItemException("Jabber is not connected.");
 			}
 			jabber.SendPresence(status == ContactOnlineStatus.Available ? JabberConnection.PresenceType.Available : JabberConnection.PresenceType.Away);
+		}
+
+		/// <summary>
+		/// Sends a chat message to a user (id without the Jabber domain).
+		/// </summary>
+		public void SendMessage(string userId, string text)
+		{
+			JabberConnection jabber = myJabber;
+			if (jabber == null || !jabber.IsConnected)
+			{
+				throw new WorkItemException("Jabber is not connected.");
+			}
+			jabber.SendMessage(userId + "@" + JabberServerName, text);
 		}
 
 		/// <summary>
