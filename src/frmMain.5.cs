@@ -408,6 +408,11 @@ namespace org.fentetix.client
 
         private void CMM_SecurityTokenExpired(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new CMMController.SecurityTokenExpiredEventHandler(CMM_SecurityTokenExpired), new object[] { sender, e });
+                return;
+            }
             myLog.Info(">>>>>>>>>>>>>>>>>>>>>>>>>Security Token has expired. Need to relogin.");
             
             // A pending NewProfile reason is kept so that ShowRelogin still prompts for the new
@@ -568,6 +573,11 @@ namespace org.fentetix.client
 
         private void wiBringDownConnProv_OnWorkItemComplete(object sender, WorkItemEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new WorkItem.WorkItemCompleteEventHandler(wiBringDownConnProv_OnWorkItemComplete), new object[] { sender, e });
+                return;
+            }
             myLog.Info("wiBringDownConnProv complete.");            
             
             // A disabled Exit menu item marks a full application exit, so the form closes.
@@ -590,6 +600,11 @@ namespace org.fentetix.client
 
         private void wiBringDownConnProv_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new WorkItem.WorkItemFailedEventHandler(wiBringDownConnProv_OnWorkItemFailed), new object[] { sender, e });
+                return;
+            }
             myLog.Info("wiBringDownConnProv failed.");            
             
             if (!cmd_mnuExit.Enabled)
