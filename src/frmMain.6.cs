@@ -25,6 +25,12 @@ namespace org.fentetix.client
 				this.Invoke(new WorkItem.WorkItemCompleteEventHandler(wiBringUpConnProvider_OnWorkItemComplete), new object[] { sender, e });
 				return;
 			}
+			if (cmdLogin.Enabled)
+			{
+				// Cancel was pressed meanwhile (the login screen waits again): the connection is brought down.
+				ExitAll(false);
+				return;
+			}
 			UpdateStatusBarMsg("VPN: connected");
 			StartLoginFentetix();
 		}
@@ -47,6 +53,12 @@ namespace org.fentetix.client
 			if (this.InvokeRequired)
 			{
 				this.Invoke(new WorkItem.WorkItemCompleteEventHandler(wiStartLoginFentetix_OnWorkItemComplete), new object[] { sender, e });
+				return;
+			}
+			if (cmdLogin.Enabled)
+			{
+				// Cancel was pressed meanwhile (the login screen waits again): the session is ended.
+				ExitAll(false);
 				return;
 			}
 			try
