@@ -11,6 +11,8 @@ namespace C1.Win.C1Command
 		public C1MainMenu()
 		{
 			myCommandLinks.Changed += CommandLinks_Changed;
+			// Like a window's menu bar, items that do not fit wrap onto another row.
+			LayoutStyle = ToolStripLayoutStyle.Flow;
 		}
 
 		public C1CommandLinks CommandLinks
