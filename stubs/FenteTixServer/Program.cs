@@ -1,6 +1,7 @@
 // Stand-in for the FenteTix web-services server. It answers, on http://127.0.0.1:50001/, the SOAP 1.1
 // (document/literal, wrapped) calls that the client's proxies in org.fentetix.client.ws.* make, dispatching
-// by SOAPAction, from the data file given as the first argument (default: data.xml next to this program).
+// by SOAPAction, from the data file given as the first argument (default: data.xml next to this program);
+// an optional second argument names another port to listen on.
 // Changes (passwords, terminal ids, query-system registrations) are written back to that file.
 // A security token is issued at login; a call with an unknown or idle-expired token gets the fault
 // code SecurityTokenExpired.
@@ -50,9 +51,10 @@ namespace FenteTixServer
 			myData.Load(myDataPath);
 
 			HttpListener listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:50001/");
+			string prefix = "http://127.0.0.1:" + (args.Length > 1 ? args[1] : "50001") + "/";
+			listener.Prefixes.Add(prefix);
 			listener.Start();
-			Console.WriteLine("FenteTix web-services stand-in on http://127.0.0.1:50001/, data " + myDataPath);
+			Console.WriteLine("FenteTix web-services stand-in on " + prefix + ", data " + myDataPath);
 			while (true)
 			{
 				Handle(listener.GetContext());
