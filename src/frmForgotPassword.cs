@@ -92,15 +92,14 @@ namespace org.fentetix.client
 
         /// <summary>
         /// Builds the html head with inline styles and a base href, and returns it as the start of
-        /// the page. Any failure is swallowed and null is returned, which makes the Load handler
-        /// throw on its next Append.
+        /// the page. A failure (e.g. a browser without an engine has no Document to write into) is
+        /// swallowed and the header built so far is returned; Load's final DocumentText sets the page.
         /// </summary>
         private StringBuilder PrintHeader()
         {
+            StringBuilder msg = new StringBuilder();
             try
             {
-                StringBuilder msg = new StringBuilder();
-
                 msg.Append("<html><head>");
                 msg.Append("<STYLE type=\"text/css\">");
                 msg.Append("<!--");
@@ -147,13 +146,11 @@ namespace org.fentetix.client
                 // Writes the head straight into the current document as well; the final
                 // DocumentText assignment in Load overwrites it.
                 myBrowser.Document.Write(msg.ToString());
-
-                return msg;
             }
             catch
             {
             }
-            return null;
+            return msg;
         }
 
         /// <summary>
