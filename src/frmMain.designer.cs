@@ -466,7 +466,7 @@ namespace org.fentetix.client
             this.lblPasswordReqs.Name = "lblPasswordReqs";
             this.lblPasswordReqs.Size = new System.Drawing.Size(260, 30);
             this.lblPasswordReqs.TabIndex = 8;
-            this.lblPasswordReqs.Text = "Type your current password, then the new password twice.";
+            this.lblPasswordReqs.Text = "The new password needs at least 8 characters, with at least 2 digits and 2 letters.";
             this.lblPasswordReqs.Visible = false;
             // 
             // cmdLogin
