@@ -328,6 +328,7 @@ namespace org.fentetix.client
             this.cmdRequestTermId.TabIndex = 50;
             this.cmdRequestTermId.Text = "Request";
             this.cmdRequestTermId.Visible = false;
+            this.cmdRequestTermId.Click += new System.EventHandler(this.cmdRequestTermId_Click);
             // 
             // lblTerminalIdMsg
             // 
