@@ -407,8 +407,11 @@ namespace org.fentetix.client {
             AgencyProfile ap = (AgencyProfile)e.Result;
             PopulateOri(ap.ORI);
             // Registered systems are loaded after the ORIs are filled, so the VCIN ORI saved for
-            // this terminal can be selected in the combo.
+            // this terminal can be selected in the combo. That clears the page, so a disabled
+            // page gets its reason back.
+            string reason = lblTermIdErrMsg.Text;
             GetRegisteredSystems(QueryManager.GetCurrentTerminalId());
+            if (!grpUniqueId.Enabled) lblTermIdErrMsg.Text = reason;
         }
 
         private void PopulateOri(ORI[] oriArr) {
