@@ -209,6 +209,12 @@ namespace org.fentetix.client
 
 		private void ExamineGPS(object state)
 		{
+			if (this.IsDisposed)
+			{
+				// The control center has closed: monitoring ends with it.
+				myGPSExamTimer.Dispose();
+				return;
+			}
 			try
 			{
 				if (Config.GPSType == "")
