@@ -30,6 +30,7 @@ namespace org.fentetix.client.workItems
 				using (Security ws = WebServiceHelper.CreateProxy<Security>(myCmm, Timeout))
 				{
 					ws.ChangeExpiredPassword(myCmm.Username, myCmm.Password, myNewPassword);
+					myCmm.ChangeJabberPassword(myNewPassword);
 					myCmm.Password = myNewPassword;
 					return true;
 				}

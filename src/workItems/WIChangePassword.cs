@@ -29,6 +29,7 @@ namespace org.fentetix.client.workItems
 				using (Security ws = WebServiceHelper.CreateProxy<Security>(cmm, Timeout))
 				{
 					ws.ChangePassword(cmm.SecurityToken, cmm.Password, myNewPassword);
+					cmm.ChangeJabberPassword(myNewPassword);
 					cmm.Password = myNewPassword;
 					return true;
 				}

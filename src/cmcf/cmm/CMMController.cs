@@ -416,6 +416,42 @@ namespace org.fentetix.cmcf.cmm
 			}
 		}
 
+		/// <summary>
+		/// The Jabber account keeps the user's FenteTix password, so a password change is made there
+		/// too: on the open session, or on a short one with the old password while Jabber is down (an
+		/// account that does not exist yet is created with the new password at the next login). A
+		/// failure is logged.
+		/// </summary>
+		public void ChangeJabberPassword(string newPassword)
+		{
+			JabberConnection jabber = myJabber;
+			bool ownSession = jabber == null;
+			try
+			{
+				if (ownSession)
+				{
+					string[] address = JabberServerIp.Split(':');
+					jabber = new JabberConnection(address[0], int.Parse(address[1]), JabberServerName);
+					jabber.Connect(myUsername, myPassword, null, false);
+				}
+				if (!jabber.ChangePassword(myUsername, newPassword))
+				{
+					myLog.Warn("The Jabber password of " + myUsername + " was not changed.");
+				}
+			}
+			catch (Exception ex)
+			{
+				myLog.Warn("The Jabber password of " + myUsername + " was not changed.", ex);
+			}
+			finally
+			{
+				if (ownSession)
+				{
+					jabber.Disconnect();
+				}
+			}
+		}
+
 		private void Jabber_RosterReceived(object sender, string[] jids)
 		{
 			OnRoster?.Invoke(this);

@@ -196,7 +196,19 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 			myClient.Close();
 		}
 
+		/// <summary>Changes the account's password (in-band, XEP-0077); blocks up to 30 s for the answer.</summary>
+		public bool ChangePassword(string username, string newPassword)
+		{
+			return IqSet(myDomain, "<query xmlns='jabber:iq:register'><username>" + Esc(username)
+				+ "</username><password>" + Esc(newPassword) + "</password></query>");
+		}
+
 		private bool PubSubRequest(string child)
+		{
+			return IqSet("pubsub." + myDomain, "<pubsub xmlns='" + NS_PUBSUB + "'>" + child + "</pubsub>");
+		}
+
+		private bool IqSet(string to, string child)
 		{
 			string id = "ps" + Interlocked.Increment(ref myNextId);
 			bool wait = Thread.CurrentThread != myReaderThread;
@@ -205,7 +217,7 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 			{
 				if (wait)
 					myIqResults[id] = null;
-				Send(Iq("set", "pubsub." + myDomain, id, "<pubsub xmlns='" + NS_PUBSUB + "'>" + child + "</pubsub>"));
+				Send(Iq("set", to, id, child));
 				if (!wait)
 					return true;
 				DateTime deadline = DateTime.Now.AddMilliseconds(IQ_TIMEOUT_MS);
@@ -216,7 +228,7 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 			}
 			if (answer == null || answer.GetAttribute("type") != "result")
 			{
-				myLog.Warn("Pubsub request failed: " + (answer == null ? "no answer" : ErrorName(answer)) + " for " + child);
+				myLog.Warn("Jabber request failed: " + (answer == null ? "no answer" : ErrorName(answer)) + " for " + child);
 				return false;
 			}
 			return true;
