@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1List;
 using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
@@ -20,28 +19,6 @@ namespace org.fentetix.tests
     [Collection("frmMain")]
     public class ContactsTests
     {
-        // The disposed frmMain of an earlier test stays subscribed to the singletons' events, and
-        // its failing Invoke would stop each event before it reaches the live form.
-        private static void DropDisposedForms(object source)
-        {
-            foreach (FieldInfo field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-            {
-                if (!typeof(Delegate).IsAssignableFrom(field.FieldType))
-                {
-                    continue;
-                }
-                Delegate handlers = (Delegate)field.GetValue(source);
-                foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
-                {
-                    if (handler.Target is Form && ((Form)handler.Target).IsDisposed)
-                    {
-                        handlers = Delegate.Remove(handlers, handler);
-                    }
-                }
-                field.SetValue(source, handlers);
-            }
-        }
-
         // The contacts' user ids in grid order, each with its presence value.
         private static List<string> Rows(C1FlexGrid grid)
         {
@@ -68,26 +45,13 @@ namespace org.fentetix.tests
         [Fact]
         public void ContactsShowJabberPresenceOfAnotherLogin()
         {
-            CMMController cmm = CMCFManager.GetInstance().CMM;
-            DropDisposedForms(CommonTasksManager.GetInstance());
-            DropDisposedForms(cmm);
-            DropDisposedForms(ContactList.getInstance());
             using (frmMain form = new frmMain())
             {
                 form.Show();
-                Forms.Field<TextBox>(form, "txtUsername").Text = "asmith";
-                Forms.Field<TextBox>(form, "txtPassword").Text = "admin2024";
-                Forms.Click(form, "cmdLogin_Click");
+                Forms.LogIn(form, "asmith", "admin2024");
                 // Offline contacts stay listed, so that going offline shows in the grid.
                 Forms.Field<C1Command>(form, "cmd_mnuShowOfflineContacts").Checked = true;
-                ClientConfig.GetInstance().ShowOfflineContacts = true;
-                C1Combo location = Forms.Field<C1Combo>(form, "cboLocation");
-                Assert.True(Forms.WaitFor(() => location.ListCount > 0 && Forms.Field<C1Combo>(form, "cboUnit").ListCount > 0));
-                for (int i = 0; location.Text.StartsWith("..."); i++)
-                {
-                    location.SelectedIndex = i;
-                }
-                Forms.Click(form, "cmdSubmit_Click");
+                Forms.Click(form, "cmd_mnuShowOfflineContacts_Click");
 
                 C1FlexGrid grid = Forms.Field<C1FlexGrid>(form, "grdContacts");
                 Assert.True(Forms.WaitFor(() => Rows(grid).Count == 3 && grid.Enabled));
@@ -118,8 +82,7 @@ namespace org.fentetix.tests
                 }
                 Assert.True(Forms.WaitFor(() => Rows(grid).Contains("mlee=" + (int)ContactOnlineStatus.Unknown)));
 
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(Forms.WaitFor(() => form.Enabled && Forms.Field<GroupBox>(form, "grpLogin").Visible));
+                Forms.LogOut(form);
             }
         }
 
@@ -160,7 +123,7 @@ namespace org.fentetix.tests
         public void ContactListTellsWhichContactsCameOrWentForTheSameUser()
         {
             ContactList list = ContactList.getInstance();
-            DropDisposedForms(list);
+            Forms.DropDisposedForms(list);
             List<string> changes = new List<string>();
             ContactList.AddContactEventHandler added = id => changes.Add("+" + id);
             ContactList.RemoveContactEventHandler removed = id => changes.Add("-" + id);

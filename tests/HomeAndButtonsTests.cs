@@ -3,13 +3,11 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1Command;
-using C1.Win.C1List;
 using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.query;
 using org.fentetix.cmcf;
-using org.fentetix.cmcf.cmm;
 using Xunit;
 
 namespace org.fentetix.tests
@@ -20,41 +18,6 @@ namespace org.fentetix.tests
     [Collection("frmMain")]
     public class HomeAndButtonsTests
     {
-        // Disposed forms of earlier tests stay subscribed to LocationsRefreshed; the first one's
-        // failing Invoke would stop the event (see LoginTests).
-        private static void DropDisposedFormsFromLocationsRefreshed()
-        {
-            FieldInfo field = typeof(CommonTasksManager).GetField("LocationsRefreshed", BindingFlags.Instance | BindingFlags.NonPublic);
-            Delegate handlers = (Delegate)field.GetValue(CommonTasksManager.GetInstance());
-            foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
-            {
-                if (((Form)handler.Target).IsDisposed)
-                {
-                    handlers = Delegate.Remove(handlers, handler);
-                }
-            }
-            field.SetValue(CommonTasksManager.GetInstance(), handlers);
-        }
-
-        /// <summary>Logs jdoe in to the control center, with Jabber connected.</summary>
-        internal static void LogIn(frmMain form)
-        {
-            DropDisposedFormsFromLocationsRefreshed();
-            form.Show();
-            Forms.Field<TextBox>(form, "txtUsername").Text = "jdoe";
-            Forms.Field<TextBox>(form, "txtPassword").Text = "patrol2024";
-            Forms.Click(form, "cmdLogin_Click");
-            C1Combo location = Forms.Field<C1Combo>(form, "cboLocation");
-            Assert.True(Forms.WaitFor(() => location.ListCount > 0 && Forms.Field<C1Combo>(form, "cboUnit").ListCount > 0));
-            for (int i = 0; location.Text.StartsWith("..."); i++)
-            {
-                location.SelectedIndex = i;
-            }
-            Forms.Click(form, "cmdSubmit_Click");
-            Assert.True(Forms.WaitFor(() => Forms.Field<GroupBox>(form, "grpIncidents").Visible
-                && CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected));
-        }
-
         internal static Button PanelButton(frmMain form, string caption)
         {
             foreach (Control control in form.MainButtonPanel.Controls)
@@ -72,7 +35,8 @@ namespace org.fentetix.tests
         {
             using (frmMain form = new frmMain())
             {
-                LogIn(form);
+                form.Show();
+                Forms.LogIn(form, "jdoe", "patrol2024");
                 PanelButton(form, "Home").PerformClick();
 
                 frmHome home = (frmHome)ButtonManager.GetInstance().GetButtonWindow(ButtonTypes.Home);
@@ -85,8 +49,7 @@ namespace org.fentetix.tests
                 Assert.False(home.Visible);
                 Assert.True(ButtonManager.GetInstance().IsUp(ButtonTypes.Home));
 
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(Forms.WaitFor(() => form.Enabled && Forms.Field<GroupBox>(form, "grpLogin").Visible));
+                Forms.LogOut(form);
             }
         }
 

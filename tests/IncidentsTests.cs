@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using C1.Win.C1List;
 using org.fentetix.client;
 using org.fentetix.client.gui;
 using org.fentetix.client.incidents;
@@ -45,15 +44,10 @@ namespace org.fentetix.tests
         public void CountsPerStateOpenThePaneAtTheStateAndLoseTheirRed()
         {
             IncidentManager.GetInstance().UpdateConfig();
-            LoginTests.DropDisposedFormsFromLocationsRefreshed();
             using (frmMain form = new frmMain())
             {
                 form.Show();
-                LoginTests.TypeLogin(form, "jdoe", "patrol2024");
-                C1Combo location = Forms.Field<C1Combo>(form, "cboLocation");
-                Assert.True(Forms.WaitFor(() => location.ListCount > 1 && Forms.Field<C1Combo>(form, "cboUnit").ListCount > 0));
-                location.SelectedIndex = 1;
-                Forms.Click(form, "cmdSubmit_Click");
+                Forms.LogIn(form, "jdoe", "patrol2024");
 
                 // Server data: MD-0001, MD-0002 in Maryland, VA-0001 in Virginia, none in DC.
                 RadioButton md = Forms.Field<RadioButton>(form, "cmd1"), dc = Forms.Field<RadioButton>(form, "cmd2"), va = Forms.Field<RadioButton>(form, "cmd3");
@@ -75,8 +69,7 @@ namespace org.fentetix.tests
                 Assert.True(md.Checked);
 
                 pane.Close();
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(Forms.WaitFor(() => form.Enabled && Forms.Field<GroupBox>(form, "grpLogin").Visible));
+                Forms.LogOut(form);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using C1.Win.C1List;
 using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.cmcf;
@@ -13,63 +12,22 @@ namespace org.fentetix.tests
     [Collection("frmMain")]
     public class LogoutTests
     {
-        // frmMain instances of earlier tests stay subscribed to singleton and static events after
-        // Dispose; they are dropped so that only the form under test answers.
-        private static void DropDisposedForms(Type type, object owner, string eventName)
-        {
-            FieldInfo field = type.GetField(eventName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
-            Delegate handlers = (Delegate)field.GetValue(owner);
-            foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
-            {
-                if (handler.Target is Form && ((Form)handler.Target).IsDisposed)
-                {
-                    handlers = Delegate.Remove(handlers, handler);
-                }
-            }
-            field.SetValue(owner, handlers);
-        }
-
-        private static void LoginToControlCenter(frmMain form)
-        {
-            Forms.Field<TextBox>(form, "txtUsername").Text = "jdoe";
-            Forms.Field<TextBox>(form, "txtPassword").Text = "patrol2024";
-            Forms.Click(form, "cmdLogin_Click");
-            C1Combo location = Forms.Field<C1Combo>(form, "cboLocation");
-            Assert.True(Forms.WaitFor(() => location.ListCount > 0 && Forms.Field<C1Combo>(form, "cboUnit").ListCount > 0));
-            for (int i = 0; location.Text.StartsWith("..."); i++)
-            {
-                location.SelectedIndex = i;
-            }
-            Forms.Click(form, "cmdSubmit_Click");
-            Assert.True(Forms.WaitFor(() => Forms.Field<GroupBox>(form, "grpIncidents").Visible
-                && CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected));
-        }
-
-        private static bool ExitDone(frmMain form)
-        {
-            return Forms.WaitFor(() => !Forms.Field<ExitProfile>(form, "myExitProfile").Exiting && form.Enabled
-                && Forms.Field<GroupBox>(form, "grpLogin").Visible);
-        }
-
         [Fact]
         public void LogoutShowsReloginScreenAndTheNextLoginWorks()
         {
             CMMController cmm = CMCFManager.GetInstance().CMM;
-            DropDisposedForms(typeof(CommonTasksManager), CommonTasksManager.GetInstance(), "LocationsRefreshed");
             using (frmMain form = new frmMain())
             {
                 form.Show();
-                LoginToControlCenter(form);
+                Forms.LogIn(form, "jdoe", "patrol2024");
 
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(ExitDone(form));
+                Forms.LogOut(form);
                 Assert.Equal(ConnectionStatus.Disconnected, cmm.IsJabberConnected);
                 Assert.Equal("", cmm.SecurityToken);
                 Assert.Equal("", Forms.Field<TextBox>(form, "txtUsername").Text);
 
-                LoginToControlCenter(form);
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(ExitDone(form));
+                Forms.LogIn(form, "jdoe", "patrol2024");
+                Forms.LogOut(form);
             }
         }
 
@@ -82,13 +40,13 @@ namespace org.fentetix.tests
                 Label message = Forms.Field<Label>(form, "lblPassErrorInfo");
 
                 Forms.Click(form, "CMM_SecurityTokenExpired");
-                Assert.True(ExitDone(form));
+                Assert.True(Forms.LoggedOut(form));
                 Assert.Equal("Server logged you out due to inactivity.", message.Text);
 
                 message.Text = "";
                 form.GetType().GetField("didLogout", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                 Forms.Click(form, "CMM_SecurityTokenExpired");
-                Assert.True(ExitDone(form));
+                Assert.True(Forms.LoggedOut(form));
                 Assert.Equal("", message.Text);
                 Assert.False(Forms.Field<bool>(form, "didLogout"));
             }
@@ -98,7 +56,7 @@ namespace org.fentetix.tests
         public void NewProfileLogsOutOnlyWhenTheProfileInUseDiffers()
         {
             CMMController cmm = CMCFManager.GetInstance().CMM;
-            DropDisposedForms(typeof(Config), null, "SettingChanged");
+            Forms.DropDisposedForms(typeof(Config));
             using (frmMain form = new frmMain())
             {
                 form.Show();
@@ -112,7 +70,7 @@ namespace org.fentetix.tests
 
                     Session.GetInstance().Update("org.fentetix.client.connectionProfile", "Spare One");
                     Config.GetInstance().SaveNetworkSettings("Spare Two", "127.0.0.1", "127.0.0.1:50001", "Manual|None");
-                    Assert.True(ExitDone(form));
+                    Assert.True(Forms.LoggedOut(form));
                     Assert.Equal("Please Relogin with new profile.", Forms.Field<Label>(form, "lblPassErrorInfo").Text);
                     Assert.Equal("", cmm.SecurityToken);
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using C1.Win.C1List;
 using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
@@ -17,29 +16,10 @@ namespace org.fentetix.tests
     [Collection("frmMain")]
     public class MessagingTests
     {
-        // Earlier tests' disposed forms stay subscribed to the singletons' events; their handlers
-        // would fail or alert twice, so they are dropped.
-        private static void DropDisposedForms(object source, string eventName)
-        {
-            FieldInfo field = source.GetType().GetField(eventName, BindingFlags.Instance | BindingFlags.NonPublic);
-            Delegate handlers = (Delegate)field.GetValue(source);
-            foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
-            {
-                if (handler.Target is Form && ((Form)handler.Target).IsDisposed)
-                {
-                    handlers = Delegate.Remove(handlers, handler);
-                }
-            }
-            field.SetValue(source, handlers);
-        }
-
         private static frmMain NewControlCenter()
         {
-            DropDisposedForms(CommonTasksManager.GetInstance(), "LocationsRefreshed");
-            foreach (string name in new[] { "OneToOneMessageReceived", "GroupChatMessageReceived", "IncidenChatMessageReceived" })
-            {
-                DropDisposedForms(MessageManager.GetInstance(), name);
-            }
+            // Earlier tests' disposed forms would fail or alert twice.
+            Forms.DropDisposedForms(CommonTasksManager.GetInstance(), MessageManager.GetInstance());
             frmMain form = new frmMain();
             form.Show();
             return form;
@@ -69,17 +49,7 @@ namespace org.fentetix.tests
         {
             using (frmMain form = NewControlCenter())
             {
-                Forms.Field<TextBox>(form, "txtUsername").Text = "jdoe";
-                Forms.Field<TextBox>(form, "txtPassword").Text = "patrol2024";
-                Forms.Click(form, "cmdLogin_Click");
-                C1Combo location = Forms.Field<C1Combo>(form, "cboLocation");
-                Assert.True(Forms.WaitFor(() => location.ListCount > 0 && Forms.Field<C1Combo>(form, "cboUnit").ListCount > 0));
-                for (int i = 0; location.Text.StartsWith("..."); i++)
-                {
-                    location.SelectedIndex = i;
-                }
-                Forms.Click(form, "cmdSubmit_Click");
-                Assert.True(Forms.WaitFor(() => CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected));
+                Forms.LogIn(form, "jdoe", "patrol2024");
 
                 List<string> replies = new List<string>();
                 JabberConnection sender = new JabberConnection("127.0.0.1", 5222, "localhost");
@@ -107,8 +77,7 @@ namespace org.fentetix.tests
                 {
                     MessageManager.GetInstance().OneToOneMessageReceived -= handler;
                     sender.Disconnect();
-                    Forms.Click(form, "cmd_mnuLogout_Click");
-                    Forms.WaitFor(() => form.Enabled && Forms.Field<GroupBox>(form, "grpLogin").Visible);
+                    Forms.LogOut(form);
                 }
             }
         }

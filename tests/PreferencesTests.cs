@@ -24,6 +24,9 @@ namespace org.fentetix.tests
         public PreferencesTests()
         {
             Copy(myConfigDir, myBackupDir);
+            // Opened before login: a session that a failed earlier test left open would make
+            // <NEW> ask first whether to log out and in again (a message box nobody answers).
+            CMCFManager.GetInstance().CMM.SecurityToken = "";
         }
 
         public void Dispose()
@@ -45,14 +48,6 @@ namespace org.fentetix.tests
             {
                 File.Copy(file, file.Replace(from.TrimEnd(Path.DirectorySeparatorChar), to), true);
             }
-        }
-
-        private static frmConfigSettings OpenPreferences()
-        {
-            frmConfigSettings form = new frmConfigSettings(false, false, false, true);
-            form.Show();
-            Assert.True(Forms.WaitFor(() => Forms.Field<C1Combo>(form, "c1cboProvider").ListCount == 2), "providers listed");
-            return form;
         }
 
         /// <summary>Answers the next message box with its first button (Yes / OK).</summary>
@@ -78,7 +73,7 @@ namespace org.fentetix.tests
         [Fact]
         public void NewProfileIsAppliedReopenedAndDeleted()
         {
-            using (frmConfigSettings form = OpenPreferences())
+            using (frmConfigSettings form = Forms.OpenPreferences())
             {
                 Forms.Field<C1Combo>(form, "c1cboProfile").SelectedValue = "<NEW>";
                 Forms.Field<TextBox>(form, "txtProfileName").Text = "Field Office";
@@ -92,7 +87,7 @@ namespace org.fentetix.tests
             Assert.Equal("Stand-in VPN", saved.ConnectionProvider.ConfigName);
             Assert.Equal("Field Office", Config.GetCurrentConnectionProfileName());
 
-            using (frmConfigSettings form = OpenPreferences())
+            using (frmConfigSettings form = Forms.OpenPreferences())
             {
                 Assert.Equal("Field Office", Forms.Field<C1Combo>(form, "c1cboProfile").SelectedValue);
                 Assert.Equal("Stand-in VPN", Forms.Field<C1Combo>(form, "c1cboProvider").SelectedText);
@@ -111,7 +106,7 @@ namespace org.fentetix.tests
         {
             ClientConfig.ColorScheme = "Night";
             ColorManager.GetInstance().ChangeUserColorScheme("Blue");
-            using (frmConfigSettings form = OpenPreferences())
+            using (frmConfigSettings form = Forms.OpenPreferences())
             {
                 Assert.Equal("Night", Forms.Field<C1Combo>(form, "cboColorSchemes").Text);
                 Assert.Equal("Blue", Forms.Field<C1Combo>(form, "c1cboThemeName").SelectedValue);
@@ -131,7 +126,7 @@ namespace org.fentetix.tests
         public void NetworkInputIsChecked(string name, int provider, string serverIp, string webServicesIp, string message)
         {
             Config.GetInstance().SaveNetworkSettings("Base", "127.0.0.1", "127.0.0.1:50001", "Manual|None");
-            using (frmConfigSettings form = OpenPreferences())
+            using (frmConfigSettings form = Forms.OpenPreferences())
             {
                 Forms.Field<C1Combo>(form, "c1cboProfile").SelectedValue = "<NEW>";
                 Forms.Field<TextBox>(form, "txtProfileName").Text = name;

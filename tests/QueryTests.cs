@@ -47,7 +47,8 @@ namespace org.fentetix.tests
         {
             using (frmMain form = new frmMain())
             {
-                HomeAndButtonsTests.LogIn(form);
+                form.Show();
+                Forms.LogIn(form, "jdoe", "patrol2024");
                 Button query = HomeAndButtonsTests.PanelButton(form, "Query");
 
                 SendWithStandIn("jdoe", "Emergency");
@@ -60,8 +61,7 @@ namespace org.fentetix.tests
                 Assert.Equal("Emergency", responses.Items[0].Text);
                 Assert.Null(Forms.Field<Timer>(query.Tag, "myFlashTimer"));
 
-                Forms.Click(form, "cmd_mnuLogout_Click");
-                Assert.True(Forms.WaitFor(() => form.Enabled && Forms.Field<GroupBox>(form, "grpLogin").Visible));
+                Forms.LogOut(form);
                 Assert.Empty(QueryManager.GetInstance().GetAllQuerysSorted());
             }
         }

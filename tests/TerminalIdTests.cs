@@ -25,41 +25,15 @@ namespace org.fentetix.tests
                 Config.ConfigFilesLocation + "connectionConfig.xml");
         }
 
-        /// <summary>
-        /// Opens Preferences as the logged-in user. Filling the profile combo can raise the "new
-        /// profile" warning; it is answered with Cancel, which keeps the profile in use.
-        /// </summary>
-        private static frmConfigSettings OpenPreferences()
-        {
-            Timer cancel = new Timer { Interval = 200 };
-            cancel.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open.Modal && open.CancelButton != null)
-                    {
-                        open.CancelButton.PerformClick();
-                        return;
-                    }
-                }
-            };
-            cancel.Start();
-            frmConfigSettings form = new frmConfigSettings(false, false, false, true);
-            form.Show();
-            Forms.WaitFor(() => false, 1000);
-            cancel.Dispose();
-            return form;
-        }
-
         [Fact]
         public void AdministratorGetsTerminalIdAndRegistersBothSystems()
         {
             using (frmMain main = new frmMain())
             {
                 main.Show();
-                PasswordTests.LogIn(main, "asmith", "admin2024");
+                Forms.LogIn(main, "asmith", "admin2024");
                 string terminalId;
-                using (frmConfigSettings form = OpenPreferences())
+                using (frmConfigSettings form = Forms.OpenPreferences())
                 {
                     Label id = Forms.Field<Label>(form, "lblTerminalId");
                     Label msg = Forms.Field<Label>(form, "lblTerminalIdMsg");
@@ -78,14 +52,17 @@ namespace org.fentetix.tests
                 }
                 Assert.Equal(terminalId, QueryManager.GetCurrentTerminalId());
 
-                using (frmConfigSettings form = OpenPreferences())
+                using (frmConfigSettings form = Forms.OpenPreferences())
                 {
-                    Assert.True(Forms.WaitFor(() => Forms.Field<Label>(form, "lblTerminalIdMsg").Text == "Registered: VCINSys, MILES"));
+                    // The registered systems are shown at once, and again once the agency's ORIs
+                    // are listed: only then is the saved ORI selected.
+                    Label msg = Forms.Field<Label>(form, "lblTerminalIdMsg");
+                    C1Combo ori = Forms.Field<C1Combo>(form, "c1cboVcinOri");
+                    Assert.True(Forms.WaitFor(() => msg.Text == "Registered: VCINSys, MILES" && "RC-ORI-2".Equals(ori.SelectedValue)), "registered systems and their ORI");
                     Assert.Equal(terminalId, Forms.Field<Label>(form, "lblTerminalId").Text);
-                    Assert.Equal("RC-ORI-2", Forms.Field<C1Combo>(form, "c1cboVcinOri").SelectedValue);
                     Assert.Equal("MP12345678", Forms.Field<TextBox>(form, "txtMilesPid").Text);
                 }
-                PasswordTests.LogOut(main);
+                Forms.LogOut(main);
             }
         }
 
@@ -95,8 +72,8 @@ namespace org.fentetix.tests
             using (frmMain main = new frmMain())
             {
                 main.Show();
-                PasswordTests.LogIn(main, "jdoe", "patrol2024");
-                using (frmConfigSettings form = OpenPreferences())
+                Forms.LogIn(main, "jdoe", "patrol2024");
+                using (frmConfigSettings form = Forms.OpenPreferences())
                 {
                     Assert.True(Forms.WaitFor(() => Forms.Field<C1Combo>(form, "c1cboVcinOri").ListCount == 2), "agency's ORIs");
                     Forms.WaitFor(() => false, 300);
@@ -105,7 +82,7 @@ namespace org.fentetix.tests
                     Assert.False(Forms.Field<GroupBox>(form, "grpVcin").Enabled);
                     Assert.False(Forms.Field<GroupBox>(form, "grpMiles").Enabled);
                 }
-                PasswordTests.LogOut(main);
+                Forms.LogOut(main);
             }
         }
 
