@@ -8,7 +8,8 @@ using org.fentetix.cmcf.dwm;
 namespace org.fentetix.client.workItems
 {
 	/// <summary>
-	/// Gets an agency's messages for the home page. Result: string[] of preformatted HTML, one per message.
+	/// Gets an agency's messages (a null agency: the system-wide ones) for the home page. Result:
+	/// string[] of preformatted HTML, one per message.
 	/// </summary>
 	public class WIGetAgencyLevelMessages : WorkItem
 	{

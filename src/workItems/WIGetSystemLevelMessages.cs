@@ -1,44 +1,16 @@
-using System.Web.Services.Protocols;
-
-using org.fentetix.client.ws.data.messaging;
-using org.fentetix.client.ws.MessageAPI;
 using org.fentetix.cmcf.cmm;
-using org.fentetix.cmcf.dwm;
 
 namespace org.fentetix.client.workItems
 {
 	/// <summary>
-	/// Gets the system-wide messages for the home page. Result: string[] of preformatted HTML, one per message.
+	/// Gets the system-wide messages for the home page: the messages of no agency. Result: string[]
+	/// of preformatted HTML, one per message.
 	/// </summary>
-	public class WIGetSystemLevelMessages : WorkItem
+	public class WIGetSystemLevelMessages : WIGetAgencyLevelMessages
 	{
-		private readonly CMMController myCmm;
-		private readonly MessageType myMessageType;
-		private readonly MessageDisplayType myDisplayType;
-		private readonly MessagePriorityType myPriorityType;
-
 		public WIGetSystemLevelMessages(CMMController cmm, uint messageType, uint displayType, uint priorityType)
-			: base(5, 1, 1)
+			: base(null, cmm, messageType, displayType, priorityType)
 		{
-			myCmm = cmm;
-			myMessageType = (MessageType)messageType;
-			myDisplayType = (MessageDisplayType)displayType;
-			myPriorityType = (MessagePriorityType)priorityType;
-		}
-
-		protected override object DoWork()
-		{
-			try
-			{
-				using (MessageAPI ws = WebServiceHelper.CreateProxy<MessageAPI>(myCmm, Timeout))
-				{
-					return WebServiceHelper.FormatMessages(ws.GetMessages(myCmm.SecurityToken, null, myMessageType, myDisplayType, myPriorityType));
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
 		}
 	}
 }
