@@ -95,7 +95,11 @@ namespace org.fentetix.cmcf
 		/// </summary>
 		internal static XmlDocument LoadConfigFile(string fileName)
 		{
-			string path = ConfigFilesLocation + fileName;
+			return LoadXml(ConfigFilesLocation + fileName);
+		}
+
+		private static XmlDocument LoadXml(string path)
+		{
 			try
 			{
 				XmlDocument doc = new XmlDocument();
@@ -139,21 +143,13 @@ namespace org.fentetix.cmcf
 		{
 			myCoreSystemDoc = LoadConfigFile(CORE_SYSTEM_FILE) ?? NewDoc("coreSystemConfig");
 			myUserDefaultsDoc = LoadConfigFile(USER_DEFAULTS_FILE) ?? NewDoc("settings");
-			myUserDoc = NewDoc("settings");
+			LoadUserSettings();
+		}
+
+		private static void LoadUserSettings()
+		{
 			string path = UserFilePath();
-			if (File.Exists(path))
-			{
-				try
-				{
-					myUserDoc.Load(path);
-				}
-				catch (Exception ex)
-				{
-					myLog.Error("Unable to read user settings " + path, ex);
-					myMissingConfigFilesList += path + "\r\n";
-					myUserDoc = NewDoc("settings");
-				}
-			}
+			myUserDoc = (File.Exists(path) ? LoadXml(path) : null) ?? NewDoc("settings");
 		}
 
 		private static string UserFilePath()
@@ -302,7 +298,7 @@ namespace org.fentetix.cmcf
 				lock (myLock)
 				{
 					myCurrentUserName = value ?? "";
-					LoadCoreAndUserSettings();
+					LoadUserSettings();
 				}
 			}
 		}

@@ -173,11 +173,13 @@ namespace org.fentetix.cmcf.cmm
 		/// </summary>
 		public ConnProviderConnectionType ConnectionProviderConnectionType
 		{
-			get
-			{
-				string dll = Config.GetInstance().DefaultConnectionProvider.ProviderDLL;
-				return (dll == "" || dll == "None") ? ConnProviderConnectionType.NONE : ConnProviderConnectionType.PROVIDER;
-			}
+			get { return IsDirect(Config.GetInstance().DefaultConnectionProvider) ? ConnProviderConnectionType.NONE : ConnProviderConnectionType.PROVIDER; }
+		}
+
+		// "Manual"/"None": the connection is direct, with no provider plug-in.
+		private static bool IsDirect(NetworkProviderConfig provider)
+		{
+			return provider == null || provider.ProviderDLL == "" || provider.ProviderDLL == "None";
 		}
 
 		/// <summary>
@@ -245,7 +247,7 @@ namespace org.fentetix.cmcf.cmm
 		/// </summary>
 		public void BringUpConnectionProvider(NetworkProviderConfig provider)
 		{
-			if (provider == null || provider.ProviderDLL == "" || provider.ProviderDLL == "None")
+			if (IsDirect(provider))
 			{
 				SetConnectionProviderStatus(ConnectionStatus.Connected, "Manual mode");
 				return;
@@ -299,8 +301,7 @@ namespace org.fentetix.cmcf.cmm
 					myLog.Error("Connection provider Disconnect failed.", ex.InnerException);
 				}
 			}
-			SetConnectionProviderStatus(ConnectionStatus.Disconnected,
-				ConnectionProviderConnectionType == ConnProviderConnectionType.NONE ? "Manual mode" : "LoggedOff");
+			IsConnectionProviderConnected = ConnectionStatus.Disconnected;
 		}
 
 		// Pings ServerIp and reports the round trip (-1 without an answer); above
@@ -398,8 +399,7 @@ namespace org.fentetix.cmcf.cmm
 		{
 			try
 			{
-				string[] address = JabberServerIp.Split(':');
-				JabberConnection jabber = new JabberConnection(address[0], int.Parse(address[1]), JabberServerName);
+				JabberConnection jabber = NewJabberConnection();
 				jabber.RosterReceived += Jabber_RosterReceived;
 				jabber.PresenceReceived += Jabber_PresenceReceived;
 				jabber.MessageReceived += Jabber_MessageReceived;
@@ -416,6 +416,12 @@ namespace org.fentetix.cmcf.cmm
 			}
 		}
 
+		private JabberConnection NewJabberConnection()
+		{
+			string[] address = JabberServerIp.Split(':');
+			return new JabberConnection(address[0], int.Parse(address[1]), JabberServerName);
+		}
+
 		/// <summary>
 		/// The Jabber account keeps the user's FenteTix password, so a password change is made there
 		/// too: on the open session, or on a short one with the old password while Jabber is down (an
@@ -430,8 +436,7 @@ namespace org.fentetix.cmcf.cmm
 			{
 				if (ownSession)
 				{
-					string[] address = JabberServerIp.Split(':');
-					jabber = new JabberConnection(address[0], int.Parse(address[1]), JabberServerName);
+					jabber = NewJabberConnection();
 					jabber.Connect(myUsername, myPassword, null, false);
 				}
 				if (!jabber.ChangePassword(myUsername, newPassword))
@@ -445,14 +450,14 @@ namespace org.fentetix.cmcf.cmm
 			}
 			finally
 			{
-				if (ownSession)
+				if (ownSession && jabber != null)
 				{
 					jabber.Disconnect();
 				}
 			}
 		}
 
-		private void Jabber_RosterReceived(object sender, string[] jids)
+		private void Jabber_RosterReceived(object sender)
 		{
 			OnRoster?.Invoke(this);
 		}
@@ -475,17 +480,19 @@ namespace org.fentetix.cmcf.cmm
 			myLog.Debug("Jabber " + type + " message from " + fromJid + (node == null ? "" : " on node " + node));
 			if (node != null)
 			{
-				HandlePubSubItem(node, payloadXml);
+				// A published item of a subscribed node (e.g. the incident list) goes to whoever listens.
+				PubSubItemReceived?.Invoke(this, node, payloadXml);
+				return;
 			}
-			HandleQueryResponse(body, node, payloadXml);
-			RaiseChatMessage(fromJid, body, type, node);
+			HandleQueryResponse(body, payloadXml);
+			RaiseChatMessage(fromJid, body, type);
 		}
 
 		// A query system's response: a message whose body is the response text, with a child
 		// <query xmlns='urn:fentetix:query' system='VCIN' urgency='Emergency' subject='...'/>.
-		private void HandleQueryResponse(string body, string node, string payloadXml)
+		private void HandleQueryResponse(string body, string payloadXml)
 		{
-			if (node != null || payloadXml == null)
+			if (payloadXml == null)
 			{
 				return;
 			}
@@ -498,19 +505,13 @@ namespace org.fentetix.cmcf.cmm
 			}
 		}
 
-		// A published item of a subscribed node (e.g. the incident list) goes to whoever listens.
-		private void HandlePubSubItem(string node, string payloadXml)
-		{
-			PubSubItemReceived?.Invoke(this, node, payloadXml);
-		}
-
 		// A conversation message (not a pubsub item, a headline or one from the server itself) goes to
 		// OnJabberMessage: a groupchat one from its chat room (the room name), any other from the user
 		// (the id without the Jabber domain).
-		private void RaiseChatMessage(string fromJid, string body, string type, string node)
+		private void RaiseChatMessage(string fromJid, string body, string type)
 		{
 			int at = fromJid.IndexOf('@');
-			if (node != null || type == "headline" || at < 0)
+			if (type == "headline" || at < 0)
 			{
 				return;
 			}

@@ -26,7 +26,7 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 			Unavailable
 		}
 
-		public delegate void RosterEventHandler(object sender, string[] jids);
+		public delegate void RosterEventHandler(object sender);
 		public delegate void PresenceEventHandler(object sender, string bareJid, string resource, PresenceType presence);
 		// type is the message's type (chat, groupchat, headline, normal); node and payloadXml are set
 		// (and body null) for a pubsub event, once per published item.
@@ -48,6 +48,9 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 		private readonly Dictionary<string, XmlElement> myIqResults = new Dictionary<string, XmlElement>();
 		private readonly Decoder myDecoder = Encoding.UTF8.GetDecoder();
 		private readonly StringBuilder myBuffer = new StringBuilder();
+		// Read buffers: one thread reads at a time (Connect, then the reader thread).
+		private readonly byte[] myReadBytes = new byte[4096];
+		private readonly char[] myReadChars = new char[Encoding.UTF8.GetMaxCharCount(4096)];
 		private int myScanPos;
 		private int myDepth;
 		private int myStanzaStart;
@@ -172,12 +175,6 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 				+ "' jid='" + Esc(BareJid(Jid)) + "'/></pubsub>"));
 		}
 
-		/// <summary>Publishes one item (payloadXml: one XML element) to a node; blocks until the server answers.</summary>
-		public bool Publish(string node, string payloadXml)
-		{
-			return PubSubRequest("<publish node='" + Esc(node) + "'><item>" + payloadXml + "</item></publish>");
-		}
-
 		public void Disconnect()
 		{
 			if (!myConnected)
@@ -287,13 +284,7 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 				if (type == "error")
 					myLog.Warn("Jabber request " + id + " failed: " + ErrorName(iq));
 				if (type == "result" && id.StartsWith("roster") && query != null)
-				{
-					List<string> jids = new List<string>();
-					foreach (XmlNode item in query.ChildNodes)
-						if (item is XmlElement)
-							jids.Add(((XmlElement)item).GetAttribute("jid"));
-					RosterReceived?.Invoke(this, jids.ToArray());
-				}
+					RosterReceived?.Invoke(this);
 				lock (myIqResults)
 				{
 					if (myIqResults.ContainsKey(id))
@@ -399,8 +390,8 @@ namespace org.fentetix.cmcf.cmm.fentetixIm
 		// Blocks until one whole top-level element of the stream has arrived.
 		private XmlElement ReadStanza()
 		{
-			byte[] bytes = new byte[4096];
-			char[] chars = new char[Encoding.UTF8.GetMaxCharCount(bytes.Length)];
+			byte[] bytes = myReadBytes;
+			char[] chars = myReadChars;
 			string stanza;
 			while ((stanza = NextStanza()) == null)
 			{
