@@ -32,5 +32,5 @@ start_services() {
 stop_services() {
     [ -n "$SERVER_PID" ] && kill "$SERVER_PID" 2>/dev/null || true
     [ -n "$PROSODY_STARTED" ] && kill "$(cat "$FENTETIX_PROSODY_DIR/prosody.pid")" 2>/dev/null || true
-    [ -n "$XVFB_PID" ] && kill "$XVFB_PID" 2>/dev/null || true
+    [ -n "$XVFB_PID" ] && kill "$XVFB_PID" 2>/dev/null && wait "$XVFB_PID" 2>/dev/null || true
 }

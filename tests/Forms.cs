@@ -29,6 +29,14 @@ namespace org.fentetix.tests
         }
 
         /// <summary>Pumps the message loop until the condition holds or the time is up.</summary>
+        /// <summary>A Jabber message or pubsub item as the CMM's Jabber connection hands it on.</summary>
+        public static void JabberMessage(string fromJid, string body, string type, string node, string payloadXml)
+        {
+            CMMController cmm = CMCFManager.GetInstance().CMM;
+            cmm.GetType().GetMethod("Jabber_MessageReceived", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(cmm, new object[] { null, fromJid, body, type, node, payloadXml });
+        }
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);

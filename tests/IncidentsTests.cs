@@ -31,8 +31,7 @@ namespace org.fentetix.tests
         // As the CMM's Jabber connection hands over an item published to the incident list node.
         private static void Publish(string item)
         {
-            typeof(org.fentetix.cmcf.cmm.CMMController).GetMethod("Jabber_MessageReceived", PRIVATE).Invoke(CMCFManager.GetInstance().CMM,
-                new object[] { null, "pubsub.localhost", null, "headline", "fentetix/incidents/list", item });
+            Forms.JabberMessage("pubsub.localhost", null, "headline", "fentetix/incidents/list", item);
         }
 
         private static XmlElement Tree(string xpath)

@@ -40,8 +40,7 @@ namespace org.fentetix.tests
         // A message as the CMM's Jabber connection hands it on.
         private static void Receive(string fromJid, string body, string type)
         {
-            CMMController cmm = CMCFManager.GetInstance().CMM;
-            cmm.GetType().GetMethod("RaiseChatMessage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cmm, new object[] { fromJid, body, type, null });
+            Forms.JabberMessage(fromJid, body, type, null, null);
         }
 
         [Fact]

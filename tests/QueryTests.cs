@@ -36,10 +36,9 @@ namespace org.fentetix.tests
         /// </summary>
         private static void Receive(string urgency)
         {
-            typeof(QueryManager).GetField("OnQueryResponse", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(QueryManager.GetInstance(), null);
-            typeof(org.fentetix.cmcf.cmm.CMMController).GetMethod("Jabber_MessageReceived", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(CMCFManager.GetInstance().CMM, new object[] { null, "querysystem@localhost/VCIN", "Plate ABC1234: valid.", "headline", null,
-                    "<query xmlns='urn:fentetix:query' system='VCIN' urgency='" + urgency + "' subject='Plate ABC1234'/>" });
+            Forms.DropDisposedForms(QueryManager.GetInstance());
+            Forms.JabberMessage("querysystem@localhost/VCIN", "Plate ABC1234: valid.", "headline", null,
+                "<query xmlns='urn:fentetix:query' system='VCIN' urgency='" + urgency + "' subject='Plate ABC1234'/>");
         }
 
         [Fact]
