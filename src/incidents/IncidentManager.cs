@@ -123,19 +123,17 @@ namespace org.fentetix.client.incidents
         {
             lock (this)
             {
-                foreach (XmlElement element in myIncidents.SelectNodes("//incident"))
+                XmlElement element = FindById(myIncidents.SelectNodes("//incident"), id);
+                if (element != null)
                 {
-                    if (element.GetAttribute("id") == id)
-                    {
-                        XmlElement state = (XmlElement)element.ParentNode;
-                        Incident incident = new Incident();
-                        incident.incidentId = id;
-                        incident.incidentDisplayId = element.GetAttribute("displayId");
-                        incident.title = element.GetAttribute("title");
-                        incident.stateId = state.GetAttribute("id");
-                        incident.stateName = state.GetAttribute("name");
-                        return incident;
-                    }
+                    XmlElement state = (XmlElement)element.ParentNode;
+                    Incident incident = new Incident();
+                    incident.incidentId = id;
+                    incident.incidentDisplayId = element.GetAttribute("displayId");
+                    incident.title = element.GetAttribute("title");
+                    incident.stateId = state.GetAttribute("id");
+                    incident.stateName = state.GetAttribute("name");
+                    return incident;
                 }
             }
             return null;
@@ -193,17 +191,8 @@ namespace org.fentetix.client.incidents
                     XmlElement old = FindById(received.SelectNodes("//incident"), update.GetAttribute("id"));
                     if (update.GetAttribute("active") != "false")
                     {
-                        XmlElement state = FindById(received.SelectNodes("//state"), update.GetAttribute("stateId"));
-                        if (state == null)
-                        {
-                            state = (XmlElement)received.DocumentElement.AppendChild(received.CreateElement("state"));
-                            state.SetAttribute("id", update.GetAttribute("stateId"));
-                            state.SetAttribute("name", update.GetAttribute("stateName"));
-                        }
-                        XmlElement incident = (XmlElement)state.AppendChild(received.CreateElement("incident"));
-                        incident.SetAttribute("id", update.GetAttribute("id"));
-                        incident.SetAttribute("displayId", update.GetAttribute("displayId"));
-                        incident.SetAttribute("title", update.GetAttribute("title"));
+                        AddIncident(received.DocumentElement, update.GetAttribute("id"), update.GetAttribute("displayId"),
+                            update.GetAttribute("title"), update.GetAttribute("stateId"), update.GetAttribute("stateName"));
                     }
                     if (old != null)
                     {
@@ -222,6 +211,24 @@ namespace org.fentetix.client.incidents
             {
                 myLog.Error("Reading an update of the incident list failed: " + payloadXml, ex);
             }
+        }
+
+        /// <summary>
+        /// Adds an incident under its state element of the tree root, adding the state when it is new.
+        /// </summary>
+        internal static void AddIncident(XmlElement root, string id, string displayId, string title, string stateId, string stateName)
+        {
+            XmlElement state = FindById(root.SelectNodes("state"), stateId);
+            if (state == null)
+            {
+                state = (XmlElement)root.AppendChild(root.OwnerDocument.CreateElement("state"));
+                state.SetAttribute("id", stateId);
+                state.SetAttribute("name", stateName);
+            }
+            XmlElement incident = (XmlElement)state.AppendChild(root.OwnerDocument.CreateElement("incident"));
+            incident.SetAttribute("id", id);
+            incident.SetAttribute("displayId", displayId);
+            incident.SetAttribute("title", title);
         }
 
         private static XmlElement FindById(XmlNodeList elements, string id)

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.Security;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -25,20 +23,13 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
+			return WebServiceHelper.Call<Security>(myCmm, Timeout, ws =>
 			{
-				using (Security ws = WebServiceHelper.CreateProxy<Security>(myCmm, Timeout))
-				{
-					ws.ChangeExpiredPassword(myCmm.Username, myCmm.Password, myNewPassword);
-					myCmm.ChangeJabberPassword(myNewPassword);
-					myCmm.Password = myNewPassword;
-					return true;
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+				ws.ChangeExpiredPassword(myCmm.Username, myCmm.Password, myNewPassword);
+				myCmm.ChangeJabberPassword(myNewPassword);
+				myCmm.Password = myNewPassword;
+				return true;
+			});
 		}
 	}
 }

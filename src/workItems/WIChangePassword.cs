@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.Security;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
@@ -24,20 +22,13 @@ namespace org.fentetix.client.workItems
 		protected override object DoWork()
 		{
 			CMMController cmm = CMCFManager.GetInstance().CMM;
-			try
+			return WebServiceHelper.Call<Security>(cmm, Timeout, ws =>
 			{
-				using (Security ws = WebServiceHelper.CreateProxy<Security>(cmm, Timeout))
-				{
-					ws.ChangePassword(cmm.SecurityToken, cmm.Password, myNewPassword);
-					cmm.ChangeJabberPassword(myNewPassword);
-					cmm.Password = myNewPassword;
-					return true;
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(cmm, ex);
-			}
+				ws.ChangePassword(cmm.SecurityToken, cmm.Password, myNewPassword);
+				cmm.ChangeJabberPassword(myNewPassword);
+				cmm.Password = myNewPassword;
+				return true;
+			});
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.LoginAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -34,19 +32,12 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
+			return WebServiceHelper.Call<LoginAPI>(myCmm, Timeout, ws =>
 			{
-				using (LoginAPI ws = WebServiceHelper.CreateProxy<LoginAPI>(myCmm, Timeout))
-				{
-					ws.FinishLogin(myCmm.SecurityToken, myAgencyId, myUnitId, myLocationId, myClientType, myClientVersion, myDiagInfo);
-					myCmm.ConnectJabber();
-					return myAgencyId;
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+				ws.FinishLogin(myCmm.SecurityToken, myAgencyId, myUnitId, myLocationId, myClientType, myClientVersion, myDiagInfo);
+				myCmm.ConnectJabber();
+				return myAgencyId;
+			});
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.data.messaging;
 using org.fentetix.client.ws.MessageAPI;
 using org.fentetix.cmcf.cmm;
@@ -31,17 +29,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (MessageAPI ws = WebServiceHelper.CreateProxy<MessageAPI>(myCmm, Timeout))
-				{
-					return WebServiceHelper.FormatMessages(ws.GetMessages(myCmm.SecurityToken, myAgencyId, myMessageType, myDisplayType, myPriorityType));
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<MessageAPI>(myCmm, Timeout, ws => WebServiceHelper.FormatMessages(ws.GetMessages(myCmm.SecurityToken, myAgencyId, myMessageType, myDisplayType, myPriorityType)));
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.AgencyAdminAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -23,17 +21,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (AgencyAdminAPI ws = WebServiceHelper.CreateProxy<AgencyAdminAPI>(myCmm, Timeout))
-				{
-					return ws.GetAgencyProfile(myCmm.SecurityToken, myAgencyId);
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<AgencyAdminAPI>(myCmm, Timeout, ws => ws.GetAgencyProfile(myCmm.SecurityToken, myAgencyId));
 		}
 	}
 }

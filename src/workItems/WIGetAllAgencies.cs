@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -21,17 +19,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (SearchAPI ws = WebServiceHelper.CreateProxy<SearchAPI>(myCmm, Timeout))
-				{
-					return ws.GetAllAgencies(myCmm.SecurityToken) ?? new Agency[0];
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<SearchAPI>(myCmm, Timeout, ws => ws.GetAllAgencies(myCmm.SecurityToken) ?? new Agency[0]);
 		}
 	}
 }

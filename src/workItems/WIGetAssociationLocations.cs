@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.LocationAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -23,17 +21,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (LocationAPI ws = WebServiceHelper.CreateProxy<LocationAPI>(myCmm, Timeout))
-				{
-					return ws.GetAgencyLocations(myCmm.SecurityToken, myAgencyId) ?? new Location[0];
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<LocationAPI>(myCmm, Timeout, ws => ws.GetAgencyLocations(myCmm.SecurityToken, myAgencyId) ?? new Location[0]);
 		}
 	}
 }

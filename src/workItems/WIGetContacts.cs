@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.ProfileAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -21,17 +19,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (ProfileAPI ws = WebServiceHelper.CreateProxy<ProfileAPI>(myCmm, Timeout))
-				{
-					return ws.GetContacts(myCmm.SecurityToken) ?? new UserActiveProfile[0];
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<ProfileAPI>(myCmm, Timeout, ws => ws.GetContacts(myCmm.SecurityToken) ?? new UserActiveProfile[0]);
 		}
 	}
 }

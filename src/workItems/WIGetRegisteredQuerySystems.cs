@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.RegisterAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -23,17 +21,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (RegisterAPI ws = WebServiceHelper.CreateProxy<RegisterAPI>(myCmm, Timeout))
-				{
-					return ws.GetRegisteredQuerySystems(myCmm.SecurityToken, myTerminalId);
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<RegisterAPI>(myCmm, Timeout, ws => ws.GetRegisteredQuerySystems(myCmm.SecurityToken, myTerminalId));
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.LoginAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -24,15 +22,11 @@ namespace org.fentetix.client.workItems
 		{
 			try
 			{
-				using (LoginAPI ws = WebServiceHelper.CreateProxy<LoginAPI>(myCmm, Timeout))
+				return WebServiceHelper.Call<LoginAPI>(myCmm, Timeout, ws =>
 				{
 					ws.Logoff(myCmm.SecurityToken);
 					return true;
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
+				});
 			}
 			finally
 			{

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.query;
 using org.fentetix.client.ws.RegisterAPI;
 using org.fentetix.cmcf.cmm;
@@ -34,17 +32,7 @@ namespace org.fentetix.client.workItems
 		protected override object DoWork()
 		{
 			string system = myQuerySystem == QuerySource.VCINSys ? "VCIN" : myQuerySystem.ToString();
-			try
-			{
-				using (RegisterAPI ws = WebServiceHelper.CreateProxy<RegisterAPI>(myCmm, Timeout))
-				{
-					return ws.RegisterQuerySystem(myCmm.SecurityToken, myTerminalId, myAgencyId, system, myPid, myOri);
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<RegisterAPI>(myCmm, Timeout, ws => ws.RegisterQuerySystem(myCmm.SecurityToken, myTerminalId, myAgencyId, system, myPid, myOri));
 		}
 	}
 }

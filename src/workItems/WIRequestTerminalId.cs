@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.registerTerminal;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
@@ -21,17 +19,7 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
-			{
-				using (RegisterTerminal ws = WebServiceHelper.CreateProxy<RegisterTerminal>(myCmm, Timeout))
-				{
-					return ws.RequestTerminalId(myCmm.SecurityToken);
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			return WebServiceHelper.Call<RegisterTerminal>(myCmm, Timeout, ws => ws.RequestTerminalId(myCmm.SecurityToken));
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Web.Services.Protocols;
-
 using org.fentetix.client.ws.LoginAPI;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
@@ -25,26 +23,19 @@ namespace org.fentetix.client.workItems
 
 		protected override object DoWork()
 		{
-			try
+			return WebServiceHelper.Call<LoginAPI>(myCmm, Timeout, ws =>
 			{
-				using (LoginAPI ws = WebServiceHelper.CreateProxy<LoginAPI>(myCmm, Timeout))
+				LoginAPI.UserLoginProfile ulp = ws.StartLogin(myCmm.Username, myCmm.Password);
+				if (ulp.passwordExpired)
 				{
-					LoginAPI.UserLoginProfile ulp = ws.StartLogin(myCmm.Username, myCmm.Password);
-					if (ulp.passwordExpired)
-					{
-						return ulp;
-					}
-					myCmm.SecurityToken = ulp.securityToken;
-					myCmm.IsUserAuthenticated = true;
-					CMCFManager.GetInstance().SetFenteTixTime(ws.GetServerTime(ulp.securityToken));
-					myCmm.SetWebServicesConnectionStatus(ConnectionStatus.Connected);
 					return ulp;
 				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+				myCmm.SecurityToken = ulp.securityToken;
+				myCmm.IsUserAuthenticated = true;
+				CMCFManager.GetInstance().SetFenteTixTime(ws.GetServerTime(ulp.securityToken));
+				myCmm.SetWebServicesConnectionStatus(ConnectionStatus.Connected);
+				return ulp;
+			});
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using System.Web.Services.Protocols;
 
@@ -14,9 +15,28 @@ namespace org.fentetix.client.workItems
 	internal static class WebServiceHelper
 	{
 		/// <summary>
+		/// Makes a call through a proxy of type T; a refusal of the server becomes a
+		/// WorkItemException with its message.
+		/// </summary>
+		internal static object Call<T>(CMMController cmm, int timeout, Func<T, object> call) where T : SoapHttpClientProtocol, new()
+		{
+			try
+			{
+				using (T ws = CreateProxy<T>(cmm, timeout))
+				{
+					return call(ws);
+				}
+			}
+			catch (SoapException ex)
+			{
+				throw Refusal(cmm, ex);
+			}
+		}
+
+		/// <summary>
 		/// A proxy addressed to "http://" + cmm.WebServicesServerIp + "/&lt;proxy class&gt;.asmx".
 		/// </summary>
-		internal static T CreateProxy<T>(CMMController cmm, int timeout) where T : SoapHttpClientProtocol, new()
+		private static T CreateProxy<T>(CMMController cmm, int timeout) where T : SoapHttpClientProtocol, new()
 		{
 			T proxy = new T();
 			proxy.Url = "http://" + cmm.WebServicesServerIp + "/" + typeof(T).Name + ".asmx";
@@ -28,7 +48,7 @@ namespace org.fentetix.client.workItems
 		/// The server refuses a call with a SOAP fault whose text is meant for the user. A refusal
 		/// of the security token (unknown or expired) is also reported to the CMM.
 		/// </summary>
-		internal static WorkItemException Refusal(CMMController cmm, SoapException ex)
+		private static WorkItemException Refusal(CMMController cmm, SoapException ex)
 		{
 			if (ex.Code != null && ex.Code.Name == "SecurityTokenExpired")
 			{

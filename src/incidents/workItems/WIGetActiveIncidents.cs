@@ -1,4 +1,3 @@
-using System.Web.Services.Protocols;
 using System.Xml;
 
 using org.fentetix.client.workItems;
@@ -24,34 +23,14 @@ namespace org.fentetix.client.incidents.workItems
 
 		protected override object DoWork()
 		{
-			Incident[] incidents;
-			try
-			{
-				using (IncidentAPI ws = WebServiceHelper.CreateProxy<IncidentAPI>(myCmm, Timeout))
-				{
-					incidents = ws.GetActiveIncidents(myCmm.SecurityToken) ?? new Incident[0];
-				}
-			}
-			catch (SoapException ex)
-			{
-				throw WebServiceHelper.Refusal(myCmm, ex);
-			}
+			Incident[] incidents = (Incident[])WebServiceHelper.Call<IncidentAPI>(myCmm, Timeout,
+				ws => ws.GetActiveIncidents(myCmm.SecurityToken) ?? new Incident[0]);
 
 			XmlDocument doc = new XmlDocument();
 			XmlElement root = doc.AppendChild(doc.CreateElement("incidents")) as XmlElement;
 			foreach (Incident incident in incidents)
 			{
-				XmlElement state = root.SelectSingleNode("state[@id='" + incident.stateId + "']") as XmlElement;
-				if (state == null)
-				{
-					state = root.AppendChild(doc.CreateElement("state")) as XmlElement;
-					state.SetAttribute("id", incident.stateId);
-					state.SetAttribute("name", incident.stateName);
-				}
-				XmlElement element = state.AppendChild(doc.CreateElement("incident")) as XmlElement;
-				element.SetAttribute("id", incident.incidentId);
-				element.SetAttribute("displayId", incident.incidentDisplayId);
-				element.SetAttribute("title", incident.title);
+				IncidentManager.AddIncident(root, incident.incidentId, incident.incidentDisplayId, incident.title, incident.stateId, incident.stateName);
 			}
 			return doc.OuterXml;
 		}
