@@ -131,10 +131,9 @@ namespace org.fentetix.client
         /// </summary>
         public void ToggleButtonType(ButtonTypes type)
         {
-            Form window = GetButtonWindow(type);
-            if (window != null && window.Visible)
+            if (IsPaneShowing(type))
             {
-                window.Hide();
+                GetButtonWindow(type).Hide();
             }
             else
             {

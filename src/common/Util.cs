@@ -64,9 +64,12 @@ namespace org.fentetix.client.common
                             using (RegistryKey key = ndp.OpenSubKey(name))
                             {
                                 object version = key == null ? null : key.GetValue("Version");
-                                if (version == null && key != null && key.OpenSubKey("Full") != null)
+                                if (version == null && key != null)
                                 {
-                                    version = key.OpenSubKey("Full").GetValue("Version");
+                                    using (RegistryKey full = key.OpenSubKey("Full"))
+                                    {
+                                        version = full == null ? null : full.GetValue("Version");
+                                    }
                                 }
                                 if (version != null)
                                 {

@@ -86,7 +86,8 @@ namespace org.fentetix.client.gui
             myFormForeColor = SystemColors.ControlText;
             myButtonBackColor = SystemColors.Control;
             myButtonForeColor = SystemColors.ControlText;
-            if (ActiveColorScheme == "")
+            string theme = ActiveColorScheme;
+            if (theme == "")
             {
                 // The Default theme is built in: the system colours by Day, dark ones by Night.
                 if (ClientConfig.ColorScheme == "Night")
@@ -96,7 +97,7 @@ namespace org.fentetix.client.gui
                 }
                 return;
             }
-            string file = Path.Combine(ColorDirectory, ActiveColorScheme + ".xml");
+            string file = Path.Combine(ColorDirectory, theme + ".xml");
             try
             {
                 XmlDocument doc = new XmlDocument();

@@ -236,7 +236,7 @@ namespace org.fentetix.client.gui
         public void SetWindowMode(WindowMode current, WindowMode next)
         {
             Session.GetInstance().Update(WIN_MODE_KEY, next);
-            frmWorkPane pane = (myActiveWorkPane != null && !myActiveWorkPane.IsDisposed) ? myActiveWorkPane : null;
+            frmWorkPane pane = LiveActivePane;
             if (pane != null && next == WindowMode.DATA_PANE_MIN)
             {
                 pane.Hide();
@@ -254,9 +254,15 @@ namespace org.fentetix.client.gui
             }
         }
 
+        // The active pane while it is not disposed, else null.
+        private frmWorkPane LiveActivePane
+        {
+            get { return (myActiveWorkPane != null && !myActiveWorkPane.IsDisposed) ? myActiveWorkPane : null; }
+        }
+
         public void MoveActiveDockedWorkPaneAlongWithControlCenter()
         {
-            if (myActiveWorkPane != null && !myActiveWorkPane.IsDisposed && myActiveWorkPane.Visible)
+            if (LiveActivePane != null && myActiveWorkPane.Visible)
             {
                 PlaceDockedPane(myActiveWorkPane);
             }
@@ -264,7 +270,7 @@ namespace org.fentetix.client.gui
 
         public void BringActiveWorkPaneToTop()
         {
-            if (myActiveWorkPane != null && !myActiveWorkPane.IsDisposed && myActiveWorkPane.Visible)
+            if (LiveActivePane != null && myActiveWorkPane.Visible)
             {
                 myActiveWorkPane.BringToFront();
             }
