@@ -73,6 +73,31 @@ namespace org.fentetix.tests
         }
 
         [Fact]
+        public void CountsSurviveAPreferencesSaveWhileLoggedIn()
+        {
+            using (frmMain form = new frmMain())
+            {
+                form.Show();
+                Forms.LogIn(form, "jdoe", "patrol2024");
+                RadioButton md = Forms.Field<RadioButton>(form, "cmd1"), va = Forms.Field<RadioButton>(form, "cmd3");
+                Assert.True(Forms.WaitFor(() => md.Text == "2" && va.Text == "1"));
+
+                bool refreshed = false;
+                IncidentManager.IncidentsRefreshedEventHandler handler = (s, e) => refreshed = true;
+                IncidentManager.GetInstance().IncidentsRefreshed += handler;
+                using (frmConfigSettings preferences = Forms.OpenPreferences())
+                {
+                    Forms.Click(preferences, "cmdApply_Click");
+                }
+                Assert.True(Forms.WaitFor(() => refreshed));
+                IncidentManager.GetInstance().IncidentsRefreshed -= handler;
+                Assert.Equal("2", md.Text);
+                Assert.Equal("1", va.Text);
+                Forms.LogOut(form);
+            }
+        }
+
+        [Fact]
         public void ViewedFlagsAreKeptAcrossRefreshes()
         {
             ServerList(LIST);

@@ -66,10 +66,16 @@ namespace org.fentetix.client.incidents
         }
 
         /// <summary>
-        /// The connection profile changed: incidents of the previous server no longer apply.
+        /// The settings were saved. While a session is up its profile stays in use, so the server is
+        /// asked again; otherwise incidents of the previous server no longer apply.
         /// </summary>
         public void UpdateConfig()
         {
+            if (CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected)
+            {
+                GetActiveIncidentsViaWebService();
+                return;
+            }
             lock (this)
             {
                 myIncidents = NewIncidentsDocument();
