@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using org.fentetix.client;
 using org.fentetix.client.common;
+using org.fentetix.client.gui;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using Xunit;
@@ -68,8 +69,13 @@ namespace org.fentetix.tests
                     Assert.False(Forms.Field<ExitProfile>(form, "myExitProfile").Exiting);
                     Assert.Equal("token-of-a-logged-in-user", cmm.SecurityToken);
 
+                    // Saved from a modal pane, as Preferences does: the logout closes the pane and
+                    // its ShowDialog returns.
                     Session.GetInstance().Update("org.fentetix.client.connectionProfile", "Spare One");
-                    Config.GetInstance().SaveNetworkSettings("Spare Two", "127.0.0.1", "127.0.0.1:50001", "Manual|None");
+                    frmWorkPane dialog = new frmWorkPane(false, false, false, true, false);
+                    dialog.Shown += delegate { Config.GetInstance().SaveNetworkSettings("Spare Two", "127.0.0.1", "127.0.0.1:50001", "Manual|None"); };
+                    WorkPaneManager.GetInstance().DisplayWorkPane(dialog);
+                    Assert.True(dialog.IsDisposed);
                     Assert.True(Forms.LoggedOut(form));
                     Assert.Equal("Please Relogin with new profile.", Forms.Field<Label>(form, "lblPassErrorInfo").Text);
                     Assert.Equal("", cmm.SecurityToken);

@@ -70,6 +70,7 @@ namespace org.fentetix.client.gui
             if (pane.IsModalDialog)
             {
                 pane.ShowDialog(myControlCenter);
+                pane.Dispose();
                 return;
             }
             if (pane.DoZOrder && pane.Owner == null)
@@ -184,7 +185,12 @@ namespace org.fentetix.client.gui
                     if (closeAll)
                     {
                         pane.Close();
-                        pane.Dispose();
+                        // A modal pane may be closing from its own handler: DisplayWorkPane disposes
+                        // it once its ShowDialog has returned.
+                        if (!pane.Modal)
+                        {
+                            pane.Dispose();
+                        }
                     }
                     else
                     {
