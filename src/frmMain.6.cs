@@ -225,17 +225,16 @@ namespace org.fentetix.client
 				if (!LocationManager.GetInstance().isGPSActive())
 				{
 					myLastKnownGPSAccuracy = -1;
-					if (Config.GPSType == "Auto")
+					// The saved device first; in Auto the defaults are scanned when it does not answer,
+					// as the Preferences search does.
+					LocationManager.GetInstance().ActivateGPS(Config.GPSDevice, Config.GPSDeviceConfig, Config.GPSDeviceValue);
+					if (Config.GPSType == "Auto" && !LocationManager.GetInstance().isGPSActive())
 					{
 						if (myGPSDeviceScanner == null)
 							myGPSDeviceScanner = new GPSScanner();
 						GPSDevice device = myGPSDeviceScanner.checkGPSChoices();
 						if (device != null)
 							LocationManager.GetInstance().ActivateGPS(device.GPSDeviceGUID, device.DeviceConfig, device.DeviceValue);
-					}
-					else
-					{
-						LocationManager.GetInstance().ActivateGPS(Config.GPSDevice, Config.GPSDeviceConfig, Config.GPSDeviceValue);
 					}
 				}
 				bool active = LocationManager.GetInstance().isGPSActive();

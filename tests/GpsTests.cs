@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using org.fentetix.client;
+using org.fentetix.cmcf;
 using org.fentetix.cmcf.gis;
 using org.fentetix.cmcf.gis.gps;
 using Xunit;
@@ -112,6 +113,34 @@ namespace org.fentetix.tests
             {
                 LocationManager.GetInstance().stopGPS();
                 device.Stop();
+            }
+        }
+
+        [Fact]
+        public void StatusBarInAutoUsesTheSavedDeviceFirst()
+        {
+            TcpListener device = StartDevice(0);
+            string[] keys = { "gpsType", "gpsDevice", "gpsDeviceConfig", "gpsDeviceValue" };
+            string[] values = { "Auto", SocketDeviceId(), "127.0.0.1", Port(device) };
+            // frmMain loads the last user's settings, where the saved device is kept.
+            using (frmMain form = new frmMain())
+            {
+                string[] saved = { Config.GPSType, Config.GPSDevice, Config.GPSDeviceConfig, Config.GPSDeviceValue };
+                try
+                {
+                    for (int i = 0; i < keys.Length; i++)
+                        Config.WriteConfigInfo("coreSystemConfig/Mapping", keys[i], values[i], SettingType.USER);
+                    form.Show();
+                    ToolStripStatusLabel gps = Forms.Field<ToolStripStatusLabel>(form, "toolStripStatusLabelGPS");
+                    Assert.True(Forms.WaitFor(() => gps.ToolTipText == "GPS Connected: Number of Satellites 5"));
+                }
+                finally
+                {
+                    for (int i = 0; i < keys.Length; i++)
+                        Config.WriteConfigInfo("coreSystemConfig/Mapping", keys[i], saved[i], SettingType.USER);
+                    LocationManager.GetInstance().stopGPS();
+                    device.Stop();
+                }
             }
         }
 
