@@ -469,7 +469,7 @@ namespace org.fentetix.client {
 				}
 
 				// These three controls are disabled while GetConnProviderList is fetching the
-				// list; they are enabled again here once the list is shown.
+				// list; they are enabled again here once the list is shown, or when it fails.
 				c1cboProvider.Enabled = true;
 				cmdSave.Enabled = true;
 				cmdApply.Enabled = true;
@@ -725,6 +725,7 @@ namespace org.fentetix.client {
 				CommonTasksManager.GetInstance().UpdateConfig();
 			} catch (Exception ex) {
 				myLog.Error("SaveConnectionProfile failed.", ex);
+				throw;
 			}
 		}
 
@@ -791,6 +792,10 @@ namespace org.fentetix.client {
 
 		private void wiGetProviderList_OnWorkItemFailed(object sender, WorkItemEventArgs e) {
 			MessageBox.Show(this, "Can't get connection providers.", "FenteTix v2", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			// GetConnProviderList disabled these while it fetched the list.
+			c1cboProvider.Enabled = true;
+			cmdSave.Enabled = true;
+			cmdApply.Enabled = true;
 		}
 
 		private void cmdApply_Click(object sender, EventArgs e) {			

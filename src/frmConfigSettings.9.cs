@@ -50,7 +50,9 @@ namespace org.fentetix.client {
                         return;
                     }
                     else {
-                        if (GPSNumeric.Value == null) {
+                        // Without a configuration only a device on a socket port (the numeric
+                        // port shown) can be activated.
+                        if (!GPSNumeric.Visible) {
                             statusLabel.Text = "GPS Not properly configured";
                             statusLabel.Visible = true;
                             return;

@@ -7,6 +7,8 @@ using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.cmcf;
+using org.fentetix.cmcf.gis;
+using org.fentetix.cmcf.gis.gps;
 using Xunit;
 
 namespace org.fentetix.tests
@@ -165,6 +167,45 @@ namespace org.fentetix.tests
             finally
             {
                 Config.SettingChanged -= handler;
+            }
+        }
+
+        [Fact]
+        public void SaveThatCannotWriteTheNetworkSettingsShowsTheFailure()
+        {
+            using (frmConfigSettings form = Forms.OpenPreferences())
+            {
+                // A folder where the connection settings file should be makes its save throw.
+                string connectionFile = Path.Combine(myConfigDir, "connectionConfig.xml");
+                File.Delete(connectionFile);
+                Directory.CreateDirectory(connectionFile);
+                using (Timer answer = AnswerMessageBox(form))
+                {
+                    Forms.Click(form, "cmdSave_Click");
+                    // The failure is shown, in a message box that was answered.
+                    Assert.False(answer.Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void ManualTestGpsWithoutADeviceConfigurationAsksForOne()
+        {
+            string serialDevice = null;
+            foreach (System.Collections.DictionaryEntry device in LocationManager.GetInstance().GetSupportedGPSDevices())
+            {
+                if (LocationManager.GetInstance().GetGPSDeviceConfig((string)device.Key).gpsValueTypes == GPSConfigValueTypes.GPSValueTypes.baud)
+                    serialDevice = (string)device.Key;
+            }
+            // A saved serial port that the device no longer lists selects no configuration.
+            Config.WriteConfigInfo("coreSystemConfig/Mapping", "gpsType", "Manual", SettingType.USER);
+            Config.WriteConfigInfo("coreSystemConfig/Mapping", "gpsDevice", serialDevice, SettingType.USER);
+            Config.WriteConfigInfo("coreSystemConfig/Mapping", "gpsDeviceConfig", "COM9", SettingType.USER);
+            using (frmConfigSettings form = Forms.OpenPreferences())
+            {
+                Assert.Null(Forms.Field<C1Combo>(form, "c1CboGPSDeviceConfigs").SelectedValue);
+                Forms.Click(form, "testGPSButton_Click");
+                Assert.Equal("GPS Not properly configured", Forms.Field<Label>(form, "statusLabel").Text);
             }
         }
 
