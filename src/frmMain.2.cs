@@ -266,7 +266,10 @@ namespace org.fentetix.client
 					// The mutex is created already owned; doIClaimTheMutex is true only when this
 					// call created it, so the loop retries every SYNC_TIME_BETWEEN_POLLS until
 					// another process releases its name or MAX_SYNC_WAIT_TIME passes after the
-					// first attempt.
+					// first attempt. The previous try's handle is closed first, since an open
+					// handle of this client's own would keep the name alive.
+					if (myClientOwnedMutex != null)
+						myClientOwnedMutex.Close();
 					myClientOwnedMutex = new System.Threading.Mutex(true, myClientStartClientOwnedMutexGuid.ToString(), out doIClaimTheMutex);
 					System.Threading.Thread.Sleep(SYNC_TIME_BETWEEN_POLLS);
 				} while(!doIClaimTheMutex && DateTime.Now < timeout + MAX_SYNC_WAIT_TIME);
@@ -348,9 +351,15 @@ namespace org.fentetix.client
 			try 
 			{
 				// Can be called from a network status thread; a hidden incidents group means
-				// logged out or shutting down, so nothing is updated.
+				// logged out or shutting down, so nothing is updated. Otherwise the update runs on
+				// the UI thread.
 				if(!grpIncidents.Visible)
 					return; // since this function can be called from a network status thread, don't bother if the app is shutting down or logged out
+				if(this.InvokeRequired)
+				{
+					this.BeginInvoke(new MethodInvoker(UpdateStatusBarNetworkStatus));
+					return;
+				}
 				if(CMCFManager.GetInstance().CMM.IsConnectionProviderConnected != ConnectionStatus.Connected)
 				{
 					toolStripStatusLabelStatus.Image = connectionStatusImages.Images[0];	

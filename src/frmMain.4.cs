@@ -190,10 +190,9 @@ namespace org.fentetix.client
 				if (sUnitId == "")
 					sUnitId = null;
 
-				// "XX" and a "..." prefix mark placeholder entries that are not real locations.
-				// SelectedValue is dereferenced here before the null check below, so a null value
-				// throws into the catch.
-				if (cboLocation.SelectedValue.ToString() == "XX" || cboLocation.Text.StartsWith("..."))
+				// "XX" and a "..." prefix mark placeholder entries that are not real locations, and
+				// no selection is no location either.
+				if (cboLocation.SelectedValue == null || cboLocation.SelectedValue.ToString() == "XX" || cboLocation.Text.StartsWith("..."))
 				{
 					lblAssociationErrInfo.Text = "Please select exact location.";
 					lblAssociationErrInfo.Visible = true;

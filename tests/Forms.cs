@@ -94,6 +94,20 @@ namespace org.fentetix.tests
         /// </summary>
         public static void LogIn(frmMain form, string user, string password)
         {
+            ShowAssociation(form, user, password);
+            C1Combo location = Field<C1Combo>(form, "cboLocation");
+            for (int i = 0; location.Text.StartsWith("..."); i++)
+            {
+                location.SelectedIndex = i;
+            }
+            Click(form, "cmdSubmit_Click");
+            Assert.True(WaitFor(() => Field<GroupBox>(form, "grpIncidents").Visible
+                && CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected), "control center");
+        }
+
+        /// <summary>Logs in up to the association screen, with its units and locations loaded.</summary>
+        public static void ShowAssociation(frmMain form, string user, string password)
+        {
             DropDisposedForms(CommonTasksManager.GetInstance(), CMCFManager.GetInstance().CMM, ContactList.getInstance());
             TypeLogin(form, user, password);
             // The combos still hold an earlier session's items: this login's association screen
@@ -103,13 +117,6 @@ namespace org.fentetix.tests
             C1Combo unit = Field<C1Combo>(form, "cboUnit");
             Assert.True(WaitFor(() => association.Visible && location.ListCount > 0 && unit.ListCount > 0
                 && location.Text != RETRIEVING && unit.Text != RETRIEVING), "association screen");
-            for (int i = 0; location.Text.StartsWith("..."); i++)
-            {
-                location.SelectedIndex = i;
-            }
-            Click(form, "cmdSubmit_Click");
-            Assert.True(WaitFor(() => Field<GroupBox>(form, "grpIncidents").Visible
-                && CMCFManager.GetInstance().CMM.IsJabberConnected == ConnectionStatus.Connected), "control center");
         }
 
         /// <summary>Opens Preferences as File → Preferences does, once its providers are listed.</summary>

@@ -1,6 +1,10 @@
 using System;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using C1.Win.C1List;
 using org.fentetix.client;
+using org.fentetix.client.gui;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using Xunit;
@@ -22,6 +26,20 @@ namespace org.fentetix.tests
                 Assert.Contains("Jabber: Connected", toolTip);
                 Assert.Equal(ConnectionStatus.Connected, cmm.IsWebServicesConnected);
 
+                // The connection monitor reports from its own thread; the status bar is redrawn on
+                // the UI thread.
+                Thread ui = Thread.CurrentThread;
+                bool redrawn = false, offThread = false;
+                Forms.Field<StatusStrip>(form, "statusStrip1").Invalidated += (s, e) =>
+                {
+                    redrawn = true;
+                    offThread |= Thread.CurrentThread != ui;
+                };
+                Thread monitor = new Thread(() => cmm.GetType().GetMethod("PingServer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cmm, new object[] { null }));
+                monitor.Start();
+                Assert.True(Forms.WaitFor(() => !monitor.IsAlive && redrawn));
+                Assert.False(offThread);
+
                 Forms.LogOut(form);
                 Assert.Equal(ConnectionStatus.Disconnected, cmm.IsJabberConnected);
             }
@@ -37,6 +55,22 @@ namespace org.fentetix.tests
                 Assert.True(Forms.WaitFor(() => Forms.Field<TextBox>(form, "txtPassword").Enabled));
                 Assert.Equal("Invalid username or password.", Forms.Field<Label>(form, "lblPassErrorInfo").Text);
                 Assert.True(Forms.Field<Control>(form, "cmdLogin").Enabled);
+            }
+        }
+
+        [Fact]
+        public void AssociationWithoutALocationAsksForOne()
+        {
+            using (frmMain form = new frmMain())
+            {
+                form.Show();
+                Forms.ShowAssociation(form, "jdoe", "patrol2024");
+                // An agency without locations leaves the location list empty.
+                Forms.Field<C1Combo>(form, "cboLocation").DataSource = new ListItem[0];
+                Forms.Click(form, "cmdSubmit_Click");
+                Assert.Equal("Please select exact location.", Forms.Field<Label>(form, "lblAssociationErrInfo").Text);
+                Assert.True(Forms.Field<GroupBox>(form, "grpAssociation").Enabled);
+                Forms.LogOut(form);
             }
         }
 
