@@ -314,9 +314,8 @@ namespace org.fentetix.client
 				return false;
 			}
 
-			// The untrimmed text is compared here, so a password with surrounding spaces fails
-			// this check even though the earlier checks trim it.
-			if (txtPassword.Text != org.fentetix.cmcf.CMCFManager.GetInstance().CMM.Password)
+			// Compared trimmed, as the password was stored at login.
+			if (txtPassword.Text.Trim() != org.fentetix.cmcf.CMCFManager.GetInstance().CMM.Password)
 			{
 				lblPassErrorInfo.ForeColor = System.Drawing.Color.Red;
 				lblPassErrorInfo.Text = "'Current Password' is incorrect.";

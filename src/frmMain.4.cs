@@ -39,20 +39,27 @@ namespace org.fentetix.client
 				string sRAM = "";	
 				string sNetworkProv = "";
 				// DriveInfo accepts a full path and uses its root, so the disk figures come from
-				// the drive the client runs from.
-				System.IO.DriveInfo DInfo = new System.IO.DriveInfo(Application.StartupPath);
-				string sClientPath;
-				sClientPath = Application.StartupPath;
-				// The drive letter is recorded only for local "X:" paths; for UNC paths sDrive
-				// stays empty, but the size figures are still read.
-				if (sClientPath.Length > 3 && sClientPath.Substring(1,1) == ":")
-					sDrive = sClientPath.Substring(0, 2);
+				// the drive the client runs from. It rejects a UNC path: the disk figures then stay
+				// empty and the rest is still gathered.
+				try
+				{
+					System.IO.DriveInfo DInfo = new System.IO.DriveInfo(Application.StartupPath);
+					string sClientPath;
+					sClientPath = Application.StartupPath;
+					// The drive letter is recorded only for local "X:" paths.
+					if (sClientPath.Length > 3 && sClientPath.Substring(1,1) == ":")
+						sDrive = sClientPath.Substring(0, 2);
 			
-				// Byte counts are divided by 1,000,000, so values are decimal megabytes. Example:
-				// 500,107,862,016 bytes gives "500107".
-				sAvailFreeSpace = Convert.ToString(DInfo.AvailableFreeSpace/1000000);
-				sTotalFreeSpace = Convert.ToString(DInfo.TotalFreeSpace/1000000);
-				sTotSpace = Convert.ToString(DInfo.TotalSize/1000000);
+					// Byte counts are divided by 1,000,000, so values are decimal megabytes. Example:
+					// 500,107,862,016 bytes gives "500107".
+					sAvailFreeSpace = Convert.ToString(DInfo.AvailableFreeSpace/1000000);
+					sTotalFreeSpace = Convert.ToString(DInfo.TotalFreeSpace/1000000);
+					sTotSpace = Convert.ToString(DInfo.TotalSize/1000000);
+				}
+				catch(Exception exDisk)
+				{
+					myLog.Error("Unable to get disk space", exDisk);
+				}
 
 				// sTotalMemory
 				try
@@ -102,12 +109,11 @@ namespace org.fentetix.client
 					// framework block is dropped and only the skeleton is sent.
 					if (iRemove > 1)
 					{
-						if (sClientFrameworksInfoXMLClean.Length >= iRemove)
+						if (sClientFrameworksInfoXML.Length >= iRemove)
 						{
 							myLog.Info("[frmMain][GetClientDiagInfo] INFO: " + iRemove.ToString() + " char(s) were trimmed from the beginning of sClientFrameworksInfoXML. Original value is:\r\n" + sClientFrameworksInfoXMLClean);
-							// Trimming from the start removes the opening "<fw>" tag first, so the
-							// kept fragment is not well-formed XML.
-							sClientFrameworksInfoXMLClean = sClientFrameworksInfoXMLClean.Remove(0, iRemove);
+							// The framework info is trimmed inside the "<fw>" tags, which stay.
+							sClientFrameworksInfoXMLClean = "<fw>" + sClientFrameworksInfoXML.Remove(0, iRemove) + "</fw>";
 						}
 						else
 						{

@@ -873,6 +873,7 @@ namespace org.fentetix.client
             {
                 frmForgotPassword f = new frmForgotPassword();
                 f.ShowDialog(this);
+                f.Dispose();
             }
             catch (Exception ex)
             {
