@@ -772,6 +772,11 @@ namespace org.fentetix.client
 
 		void wiChangePassword_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new WorkItem.WorkItemCompleteEventHandler(wiChangePassword_OnWorkItemComplete), new object[] { sender, e });
+				return;
+			}
 			ShowControlCenter();
 			// Cleared after the control center is shown, so the flag holds throughout the
 			// change-password flow.

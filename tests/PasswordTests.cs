@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using org.fentetix.client;
@@ -38,8 +39,13 @@ namespace org.fentetix.tests
                     Submit(form, "medic2024", "medicine", "medicine");
                     Assert.True(Forms.WaitFor(() => Forms.Field<Label>(form, "lblPassErrorInfo").Text == RULES), "server's rules shown");
 
+                    // The control center comes back on the UI thread, not on the work item's.
+                    Thread ui = Thread.CurrentThread;
+                    bool offThread = false;
+                    Forms.Field<GroupBox>(form, "grpIncidents").VisibleChanged += (s, e) => offThread |= Thread.CurrentThread != ui;
                     Submit(form, "medic2024", "medic2025", "medic2025");
                     Assert.True(Forms.WaitFor(() => Forms.Field<GroupBox>(form, "grpIncidents").Visible), "control center after the change");
+                    Assert.False(offThread);
                     Forms.LogOut(form);
 
                     Forms.TypeLogin(form, "mlee", "medic2024");
