@@ -19,9 +19,10 @@ set -e
 python3 - tests/bin/results.xml <<'PY'
 import sys, xml.etree.ElementTree as ET
 p = f = 0
-for a in ET.parse(sys.argv[1]).getroot().iter('assembly'):
+root = ET.parse(sys.argv[1]).getroot()
+for a in root.iter('assembly'):
     p += int(a.get('passed', 0)); f += int(a.get('failed', 0)) + int(a.get('errors', 0))
-for t in ET.parse(sys.argv[1]).getroot().iter('test'):
+for t in root.iter('test'):
     if t.get('result') == 'Fail':
         print("FAILED", t.get('name'), (t.findtext('failure/message') or '').strip()[:500])
 print(f"{p} passed, {f} failed")
