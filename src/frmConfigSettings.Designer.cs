@@ -16,7 +16,7 @@ namespace org.fentetix.client
 {
 	public partial class frmConfigSettings : org.fentetix.client.gui.frmWorkPane 
 	{
-		private void InitializeComponentPart2()
+		private void InitializeSettingsPages()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmConfigSettings));
             C1.Win.C1List.Style style49 = new C1.Win.C1List.Style();

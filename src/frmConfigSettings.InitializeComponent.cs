@@ -11,7 +11,7 @@ public partial class frmConfigSettings : frmWorkPane
 {
     /// <summary>
     /// Creates all controls and suspends layout before setting properties; setup continues in
-    /// InitializeComponentPart2 through Part8.
+    /// the methods called at its end, FinishInitializeComponent last.
     /// </summary>
     private void InitializeComponent()
     {
@@ -968,12 +968,12 @@ public partial class frmConfigSettings : frmWorkPane
         lblNetworkConfigMsg.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         lblNetworkConfigMsg.FlatStyle = System.Windows.Forms.FlatStyle.System;
         lblNetworkConfigMsg.ForeColor = System.Drawing.Color.Red;
-        InitializeComponentPart2();
-        InitializeComponentPart3();
-        InitializeComponentPart4();
-        InitializeComponentPart5();
-        InitializeComponentPart6();
-        InitializeComponentPart7();
-        InitializeComponentPart8();
+        InitializeSettingsPages();
+        InitializeUnusedConnectionPages();
+        InitializeUnusedDirectoryPages();
+        InitializeUnusedTerminalIdAndSearchPages();
+        InitializeUnusedProfileAndNetworkPages();
+        InitializeUnusedSearchAndProfilePages();
+        FinishInitializeComponent();
     }
 }

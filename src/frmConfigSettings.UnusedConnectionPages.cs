@@ -22,7 +22,7 @@ namespace org.fentetix.client
 		/// Resource keys such as "c1Combo1.PropBag" must match the control names, so renaming a
 		/// control breaks its lookup.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeUnusedConnectionPages()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmConfigSettings));
             C1.Win.C1List.Style style41 = new C1.Win.C1List.Style();

@@ -4,7 +4,7 @@ namespace org.fentetix.client {
 		/// Expects every control field already constructed; it only sets properties and parent
 		/// links.
 		/// </summary>
-		private void InitializeComponentPart4() {
+		private void InitializeUnusedDirectoryPages() {
 			C1.Win.C1List.Style style181 = new C1.Win.C1List.Style();
 			C1.Win.C1List.Style style182 = new C1.Win.C1List.Style();
 			C1.Win.C1List.Style style183 = new C1.Win.C1List.Style();

@@ -7,7 +7,7 @@ namespace org.fentetix.client {
         /// Lays out the settings tabs; combo images and PropBag load from frmConfigSettings
         /// resource keys.
         /// </summary>
-        private void InitializeComponentPart6() {
+        private void InitializeUnusedProfileAndNetworkPages() {
             System.ComponentModel.ComponentResourceManager y = new System.ComponentModel.ComponentResourceManager(typeof(frmConfigSettings));
             C1.Win.C1List.Style mc = new C1.Win.C1List.Style();
             C1.Win.C1List.Style md = new C1.Win.C1List.Style();

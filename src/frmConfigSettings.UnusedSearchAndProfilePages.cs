@@ -26,7 +26,7 @@ public partial class frmConfigSettings : org.fentetix.client.gui.frmWorkPane
         /// Sets layout on controls created elsewhere. The 48 styles go eight to each of the six
         /// lists and combos, and no style is assigned twice.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeUnusedSearchAndProfilePages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmConfigSettings));
             C1.Win.C1List.Style style1 = new C1.Win.C1List.Style();

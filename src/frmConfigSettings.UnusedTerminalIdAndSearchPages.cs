@@ -5,7 +5,7 @@ namespace org.fentetix.client
     partial class frmConfigSettings
     {
         #region Windows Form Designer generated code
-        private void InitializeComponentPart5()
+        private void InitializeUnusedTerminalIdAndSearchPages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmConfigSettings));
             C1.Win.C1List.Style style1 = new C1.Win.C1List.Style();

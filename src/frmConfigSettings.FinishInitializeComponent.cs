@@ -27,7 +27,7 @@ namespace org.fentetix.client {
         /// Finishes layout and wires Load and Closing. Containers resume before the form itself,
         /// whose ResumeLayout stays last so nothing is laid out half-built.
         /// </summary>
-        private void InitializeComponentPart8() {
+        private void FinishInitializeComponent() {
             this.label175.AutoEllipsis = true;
             this.label175.Location = new System.Drawing.Point(225, 168);
             this.label175.Name = "label175";
