@@ -410,7 +410,7 @@ namespace org.fentetix.client {
             this.c1Combo25.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.c1Combo25.ColumnCaptionHeight = 17;
             this.c1Combo25.ColumnFooterHeight = 17;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo25)).ContentHeight = 24;
+            this.c1Combo25.ContentHeight = 24;
             this.c1Combo25.DeadAreaBackColor = System.Drawing.Color.Empty;
             this.c1Combo25.EditorBackColor = System.Drawing.SystemColors.Window;
             this.c1Combo25.EditorFont = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte) (0)));
@@ -419,7 +419,7 @@ namespace org.fentetix.client {
             this.c1Combo25.EvenRowStyle = md;
             this.c1Combo25.FlatStyle = C1.Win.C1List.FlatModeEnum.Flat;
             this.c1Combo25.FooterStyle = me;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo25)).GapHeight = 2;
+            this.c1Combo25.GapHeight = 2;
             this.c1Combo25.HeadingStyle = mf;
             this.c1Combo25.HighLightRowStyle = mg;
             this.c1Combo25.Images.Add(((System.Drawing.Image) (y.GetObject("c1Combo25.Images"))));
@@ -509,7 +509,7 @@ namespace org.fentetix.client {
             this.c1Combo26.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.c1Combo26.ColumnCaptionHeight = 17;
             this.c1Combo26.ColumnFooterHeight = 17;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo26)).ContentHeight = 24;
+            this.c1Combo26.ContentHeight = 24;
             this.c1Combo26.DeadAreaBackColor = System.Drawing.Color.Empty;
             this.c1Combo26.EditorBackColor = System.Drawing.SystemColors.Window;
             this.c1Combo26.EditorFont = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte) (0)));
@@ -518,7 +518,7 @@ namespace org.fentetix.client {
             this.c1Combo26.EvenRowStyle = ml;
             this.c1Combo26.FlatStyle = C1.Win.C1List.FlatModeEnum.Flat;
             this.c1Combo26.FooterStyle = mm;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo26)).GapHeight = 2;
+            this.c1Combo26.GapHeight = 2;
             this.c1Combo26.HeadingStyle = mn;
             this.c1Combo26.HighLightRowStyle = mo;
             this.c1Combo26.Images.Add(((System.Drawing.Image) (y.GetObject("c1Combo26.Images"))));
@@ -598,7 +598,7 @@ namespace org.fentetix.client {
             this.c1Combo27.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.c1Combo27.ColumnCaptionHeight = 17;
             this.c1Combo27.ColumnFooterHeight = 17;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo27)).ContentHeight = 24;
+            this.c1Combo27.ContentHeight = 24;
             this.c1Combo27.DeadAreaBackColor = System.Drawing.Color.Empty;
             this.c1Combo27.EditorBackColor = System.Drawing.SystemColors.Window;
             this.c1Combo27.EditorFont = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte) (0)));
@@ -607,7 +607,7 @@ namespace org.fentetix.client {
             this.c1Combo27.EvenRowStyle = mt;
             this.c1Combo27.FlatStyle = C1.Win.C1List.FlatModeEnum.Flat;
             this.c1Combo27.FooterStyle = mu;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo27)).GapHeight = 2;
+            this.c1Combo27.GapHeight = 2;
             this.c1Combo27.HeadingStyle = mv;
             this.c1Combo27.HighLightRowStyle = mw;
             this.c1Combo27.Images.Add(((System.Drawing.Image) (y.GetObject("c1Combo27.Images"))));
@@ -733,8 +733,8 @@ namespace org.fentetix.client {
             this.c1Combo28.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.c1Combo28.ColumnCaptionHeight = 17;
             this.c1Combo28.ColumnFooterHeight = 17;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo28)).ComboStyle = C1.Win.C1List.ComboStyleEnum.DropdownList;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo28)).ContentHeight = 24;
+            this.c1Combo28.ComboStyle = C1.Win.C1List.ComboStyleEnum.DropdownList;
+            this.c1Combo28.ContentHeight = 24;
             this.c1Combo28.DeadAreaBackColor = System.Drawing.Color.Empty;
             this.c1Combo28.EditorBackColor = System.Drawing.SystemColors.Window;
             this.c1Combo28.EditorFont = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte) (0)));
@@ -743,7 +743,7 @@ namespace org.fentetix.client {
             this.c1Combo28.EvenRowStyle = nb;
             this.c1Combo28.FlatStyle = C1.Win.C1List.FlatModeEnum.Flat;
             this.c1Combo28.FooterStyle = nc;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo28)).GapHeight = 2;
+            this.c1Combo28.GapHeight = 2;
             this.c1Combo28.HeadingStyle = nd;
             this.c1Combo28.HighLightRowStyle = ne;
             this.c1Combo28.Images.Add(((System.Drawing.Image) (y.GetObject("c1Combo28.Images"))));
@@ -805,8 +805,8 @@ namespace org.fentetix.client {
             this.c1Combo29.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.c1Combo29.ColumnCaptionHeight = 17;
             this.c1Combo29.ColumnFooterHeight = 17;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo29)).ComboStyle = C1.Win.C1List.ComboStyleEnum.DropdownList;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo29)).ContentHeight = 24;
+            this.c1Combo29.ComboStyle = C1.Win.C1List.ComboStyleEnum.DropdownList;
+            this.c1Combo29.ContentHeight = 24;
             this.c1Combo29.DeadAreaBackColor = System.Drawing.Color.Empty;
             this.c1Combo29.EditorBackColor = System.Drawing.SystemColors.Window;
             this.c1Combo29.EditorFont = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte) (0)));
@@ -815,7 +815,7 @@ namespace org.fentetix.client {
             this.c1Combo29.EvenRowStyle = nj;
             this.c1Combo29.FlatStyle = C1.Win.C1List.FlatModeEnum.Flat;
             this.c1Combo29.FooterStyle = nk;
-            ((C1.Win.C1List.ComboBoxContainer) (this.c1Combo29)).GapHeight = 2;
+            this.c1Combo29.GapHeight = 2;
             this.c1Combo29.HeadingStyle = nl;
             this.c1Combo29.HighLightRowStyle = nm;
             this.c1Combo29.Images.Add(((System.Drawing.Image) (y.GetObject("c1Combo29.Images"))));
