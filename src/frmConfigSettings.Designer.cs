@@ -932,7 +932,7 @@ namespace org.fentetix.client
             this.radioManualGPS.TabStop = true;
             this.radioManualGPS.Text = "Manual";
             this.radioManualGPS.UseVisualStyleBackColor = true;
-            this.radioManualGPS.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.radioManualGPS.CheckedChanged += new System.EventHandler(this.radioManualGPS_CheckedChanged);
             // 
             // radioAutoGPS
             // 

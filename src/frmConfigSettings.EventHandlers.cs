@@ -16,7 +16,6 @@ using org.fentetix.cmcf.gis;
 using org.fentetix.client.messaging;
 using org.fentetix.cmcf.cmm;
 using gov.compass.broker.client;
-using Path=System.String;
 using org.fentetix.client.ws;
 using org.fentetix.cmcf.cmm.netprov;
 using org.fentetix.cmcf.gis.gps;
@@ -362,7 +361,7 @@ namespace org.fentetix.client
 			
 		}
 
-		private void radioButton3_CheckedChanged(object sender, System.EventArgs e)
+		private void radioManualGPS_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (radioManualGPS.Checked)
 				deviceGroupBox.Enabled = true;

@@ -98,8 +98,8 @@ namespace org.fentetix.client {
         protected bool isAVLActive()
         {
             // The comparison is case-sensitive, so "True" or "TRUE" reads as off.
-            String isAVLActive = Config.ReadConfigInfo("coreSystemConfig", "avl", SettingType.USER);
-            if (isAVLActive != null && isAVLActive == "true")
+            String avlSetting = Config.ReadConfigInfo("coreSystemConfig", "avl", SettingType.USER);
+            if (avlSetting != null && avlSetting == "true")
             {
                 return true;
             }
@@ -683,7 +683,7 @@ namespace org.fentetix.client {
 				// all-zero Guid text. While one is present, the current profile name is not
 				// switched, but the network settings below are still written under the chosen
 				// profile name.
-				bool bRetVal = (CMCFManager.GetInstance().CMM.SecurityToken != null && CMCFManager.GetInstance().CMM.SecurityToken.Trim().Length > 0 && CMCFManager.GetInstance().CMM.SecurityToken.Trim() != Guid.Empty.ToString());
+				bool isLoggedInUser = (CMCFManager.GetInstance().CMM.SecurityToken != null && CMCFManager.GetInstance().CMM.SecurityToken.Trim().Length > 0 && CMCFManager.GetInstance().CMM.SecurityToken.Trim() != Guid.Empty.ToString());
 
 				string profileName = String.Empty;
 				// NEW takes the typed name, DEFAULT maps to an empty profile name, and any other
@@ -701,7 +701,7 @@ namespace org.fentetix.client {
 				}
 
 				// The profile switch happens only when there is no usable security token.
-				if (!bRetVal)
+				if (!isLoggedInUser)
 					Config.ChangeCurrentConnectionProfileName(profileName);
 
 				string providerValue = "Manual|None";
