@@ -688,7 +688,7 @@ namespace org.fentetix.client
 					{
 						// Presence 0 is treated as offline here. Row 0 is the header; the own user
 						// is never hidden.
-						if (row.Index != 0 && (int)row["presence"] == 0 && ((org.fentetix.client.ws.ProfileAPI.UserActiveProfile)row.UserData).user.userId != CMCFManager.GetInstance().CMM.Username)
+						if (row.Index != 0 && (int)row["presence"] == (int)ContactOnlineStatus.Unknown && ((org.fentetix.client.ws.ProfileAPI.UserActiveProfile)row.UserData).user.userId != CMCFManager.GetInstance().CMM.Username)
 							list.Add(row);
 					}
 				

@@ -227,7 +227,7 @@ namespace org.fentetix.client
         {
             // Row 0 is the fixed header row and is kept. With 5 rows, RemoveRange(1, 4) leaves
             // only the header. Rows.Count must be at least 1 for the count to stay non-negative.
-            grdContacts.Rows.RemoveRange(1, ((C1FlexGrid)grdContacts).Rows.Count - 1);
+            grdContacts.Rows.RemoveRange(1, grdContacts.Rows.Count - 1);
         }
 
 
@@ -313,9 +313,9 @@ namespace org.fentetix.client
 
                     case Keys.F10:
                         {
-                            ButtonInfo buttonInfo1 = MainButtonPanel.GetButton(3/* incident list */);
-                            if (buttonInfo1 != null && buttonInfo1.Enabled)
-                                ButtonManager.GetInstance().HandleButtonClick(buttonInfo1);
+                            ButtonInfo buttonInfo = MainButtonPanel.GetButton(3/* incident list */);
+                            if (buttonInfo != null && buttonInfo.Enabled)
+                                ButtonManager.GetInstance().HandleButtonClick(buttonInfo);
                         }
                         break;
 
@@ -397,14 +397,12 @@ namespace org.fentetix.client
 
         private void frmMain_AddContactTrigger(string userID)
         {            
-            MethodInvoker t = new MethodInvoker(this.GetContacts);
-            this.BeginInvoke(t);            
+            this.BeginInvoke(new MethodInvoker(this.GetContacts));
         }
 
         private void frmMain_RemoveContactTrigger(string userID)
         {            
-            MethodInvoker t = new MethodInvoker(this.GetContacts);
-            this.BeginInvoke(t);                        
+            this.BeginInvoke(new MethodInvoker(this.GetContacts));
         }
 
         private void CMM_SecurityTokenExpired(object sender, EventArgs e)
@@ -822,7 +820,7 @@ namespace org.fentetix.client
 
                             if (profile.StateId == stateId)
                             {
-                                ((Control)control).Text = count;
+                                control.Text = count;
                                 control.Enabled = true;
                                 // The colour changes only when a viewed attribute is present.
                                 // Without it, the previous colour stays. Unviewed incidents are

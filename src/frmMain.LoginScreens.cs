@@ -134,7 +134,7 @@ namespace org.fentetix.client
 			// Read settings from the client.ini file for this user
 			try
 			{
-				((org.fentetix.cmcf.Config) org.fentetix.client.common.ClientConfig.GetInstance()).GetConfig();
+				org.fentetix.client.common.ClientConfig.GetInstance().GetConfig();
 
 				cmd_mnuShowOfflineContacts.Checked = org.fentetix.client.common.ClientConfig.GetInstance().ShowOfflineContacts;
 
@@ -367,7 +367,7 @@ namespace org.fentetix.client
                 // The connection profile name is recorded in Session before the login work item is
                 // queued.
                 org.fentetix.client.common.Session.GetInstance().Update("org.fentetix.client.connectionProfile", 
-                    (object)org.fentetix.cmcf.Config.GetCurrentConnectionProfileName());
+                    org.fentetix.cmcf.Config.GetCurrentConnectionProfileName());
 
 				org.fentetix.client.workItems.WIStartLoginFenteTix wiStartLoginFenteTix = 
 					new org.fentetix.client.workItems.WIStartLoginFenteTix(org.fentetix.cmcf.CMCFManager.GetInstance().CMM, 

@@ -310,10 +310,9 @@ namespace org.fentetix.client
 		private void cmd_mnuExpireToken_Click(object sender, C1.Win.C1Command.ClickEventArgs e)
 		{
 			CMMController cmm = CMCFManager.GetInstance().CMM;
-			System.Guid myGuid = System.Guid.Empty;
 			// Setting the token to the all-zero Guid text makes it non-empty, so logoff still
 			// takes the path that sends a FenteTix logoff.
-			cmm.SecurityToken = myGuid.ToString();
+			cmm.SecurityToken = System.Guid.Empty.ToString();
 		}
 
 		private string GetNetworkStatusDetails()
@@ -370,7 +369,7 @@ namespace org.fentetix.client
 
                 // The ping counts as good only when it is between 0 and the slow connection
                 // threshold, so -1 for no measurement never counts.
-                if (myCurrentPingTime < (long)Config.GetInstance().SlowConnectionThreshold && myCurrentPingTime > -1 /* this line applies a range test */)
+                if (myCurrentPingTime < Config.GetInstance().SlowConnectionThreshold && myCurrentPingTime > -1)
                     positiveHits++;
 				if(CMCFManager.GetInstance().CMM.IsWebServicesConnected == ConnectionStatus.Connected)
 					positiveHits++;
@@ -506,9 +505,9 @@ namespace org.fentetix.client
 				// active incidents fetched; on disconnect the incident node is unsubscribed.
 				if(e.Status == ConnectionStatus.Connected) {
 
-					WISubscribeToJabberNode qp = new WISubscribeToJabberNode(CMCFManager.GetInstance().CMM, 5, false, 3, "fentetix/incidents/list");
-					qp.OnWorkItemComplete +=new WorkItem.WorkItemCompleteEventHandler(wiSubScribeToJabberNode_OnWorkItemComplete);
-					CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(qp);
+					WISubscribeToJabberNode workItem = new WISubscribeToJabberNode(CMCFManager.GetInstance().CMM, 5, false, 3, "fentetix/incidents/list");
+					workItem.OnWorkItemComplete +=new WorkItem.WorkItemCompleteEventHandler(wiSubScribeToJabberNode_OnWorkItemComplete);
+					CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
 
 					// clear avl cache
 					CMCFManager.GetInstance().CMM.UnsubscribeFromJabberNode("fentetix/avl", Guid.NewGuid().ToString());

@@ -249,11 +249,11 @@ namespace org.fentetix.client
 
             #region Force my winform Application to come to the Front
             Process current = Process.GetCurrentProcess();
-            IntPtr Handle = current.MainWindowHandle;
+            IntPtr mainWindowHandle = current.MainWindowHandle;
             // Show command 1 is SW_SHOWNORMAL, which restores the window if it is minimized;
             // SetForegroundWindow then tries to bring it to the front.
-            ShowWindowAsync(Handle, 1);
-            SetForegroundWindow(Handle);
+            ShowWindowAsync(mainWindowHandle, 1);
+            SetForegroundWindow(mainWindowHandle);
             #endregion
         }
 
@@ -407,7 +407,6 @@ namespace org.fentetix.client
                     new CommonTasksManager.AgenciesRefreshedEventHandler(this.frmMain_AgenciesRefreshed);
 
                 // Show incidents on map.
-                MapWindowGUIManager gm = MapWindowGUIManager.GetInstance();
                 // The layer is built and wired before it is handed to the map manager, so clicks
                 // work from the first draw.
                 IncidentLayer iLayer = new IncidentLayer("IncidentLayer");

@@ -632,7 +632,7 @@ namespace org.fentetix.client
             this.cmdSubmit.Text = "Submit";
             this.cmdSubmit.Click += new System.EventHandler(this.cmdSubmit_Click);
             // 
-            // cmdChangeAssociation (no handler in the first commit, so it stays hidden)
+            // cmdChangeAssociation (it has no handler, so it stays hidden)
             // 
             this.cmdChangeAssociation.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cmdChangeAssociation.BackColor = System.Drawing.SystemColors.Control;
