@@ -100,8 +100,6 @@ namespace org.fentetix.client
                 // Try to connect to CoMPASS
                 try
                 {
-                    gov.compass.broker.client.BrokerConnectionManager mgr = gov.compass.broker.client.BrokerConnectionManager.GetInstance();
-
                     // Every path through this block sets the compass.enabled session flag to true
                     // or false, so later readers can rely on the key being present.
                     if (gov.compass.broker.client.BrokerConnectionManager.GetInstance().Installed == true)

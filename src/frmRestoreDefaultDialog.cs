@@ -29,7 +29,7 @@ namespace org.fentetix.client
 		}
 
 
-		private void mybtnAdd_Click(object sender, System.EventArgs e)
+		private void mybtnYes_Click(object sender, System.EventArgs e)
 		{
 			// The result is Yes, not OK, so callers must compare against DialogResult.Yes.
 			this.DialogResult = DialogResult.Yes;
@@ -90,7 +90,7 @@ namespace org.fentetix.client
 			this.mybtnYes.Size = new System.Drawing.Size(105, 56);
 			this.mybtnYes.TabIndex = 3;
 			this.mybtnYes.Text = "Yes";
-			this.mybtnYes.Click += new System.EventHandler(this.mybtnAdd_Click);
+			this.mybtnYes.Click += new System.EventHandler(this.mybtnYes_Click);
 			//
 			// mybtnNo
 			//
