@@ -479,7 +479,7 @@ namespace org.fentetix.client
 		private Label statusLabel;
 		private ProgressBar progressBar1;
 		/// <summary>
-		/// Guard flag: true only during construction in the code shown.
+		/// Guard flag: true while the form is constructed and while its Load populates the controls.
 		/// </summary>
 		private bool myIsLoading;
         /// <summary>
@@ -575,7 +575,7 @@ namespace org.fentetix.client
             DoConnect = new DoConnectDelegate(connectHappened);
             
 			// The window subscribes to static and singleton events, which hold a reference to this
-			// form for as long as the subscription exists. Nothing shown here unsubscribes, so
+			// form for as long as the subscription exists. Nothing in this form unsubscribes, so
 			// these handlers can still fire after the window closes and the form cannot be
 			// collected while the publishers live.
 			Config.SettingChanged +=
