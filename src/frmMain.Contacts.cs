@@ -767,6 +767,11 @@ namespace org.fentetix.client
 
 		void wiChangePassword_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new WorkItem.WorkItemFailedEventHandler(wiChangePassword_OnWorkItemFailed), new object[] { sender, e });
+				return;
+			}
 			ShowChangePasswordScreen(e.ErrorDescr);
 		}
 

@@ -36,13 +36,14 @@ namespace org.fentetix.tests
                     form.Show();
                     Forms.LogIn(form, "mlee", "medic2024");
                     Forms.Click(form, "cmd_mnuChangePassword_Click");
-                    Submit(form, "medic2024", "medicine", "medicine");
-                    Assert.True(Forms.WaitFor(() => Forms.Field<Label>(form, "lblPassErrorInfo").Text == RULES), "server's rules shown");
-
-                    // The control center comes back on the UI thread, not on the work item's.
+                    // The refusal and the control center come back on the UI thread, not on the work item's.
                     Thread ui = Thread.CurrentThread;
                     bool offThread = false;
+                    Forms.Field<Label>(form, "lblPassErrorInfo").TextChanged += (s, e) => offThread |= Thread.CurrentThread != ui;
                     Forms.Field<GroupBox>(form, "grpIncidents").VisibleChanged += (s, e) => offThread |= Thread.CurrentThread != ui;
+                    Submit(form, "medic2024", "medicine", "medicine");
+                    Assert.True(Forms.WaitFor(() => Forms.Field<Label>(form, "lblPassErrorInfo").Text == RULES), "server's rules shown");
+                    Assert.False(offThread);
                     Submit(form, "medic2024", "medic2025", "medic2025");
                     Assert.True(Forms.WaitFor(() => Forms.Field<GroupBox>(form, "grpIncidents").Visible), "control center after the change");
                     Assert.False(offThread);
