@@ -537,7 +537,10 @@ namespace org.fentetix.client {
 
         private void wiGetRegisteredSystems_OnWorkItemComplete(object sender, WorkItemEventArgs e) {
             QuerySystemProfile[] registeredQuerySystems = (QuerySystemProfile[])e.Result;
-            DisplayRegisteredSystems(registeredQuerySystems);
+            // Shown on the UI thread, one answer after the other, so that the answers to two requests
+            // don't mix their lists. BeginInvoke also while the form loads, when InvokeRequired
+            // is still false on every thread.
+            this.BeginInvoke(new MethodInvoker(delegate { DisplayRegisteredSystems(registeredQuerySystems); }));
         }
 
         private void wiGetRegisteredSystems_OnWorkItemFailed(object sender, WorkItemEventArgs e) {

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1List;
 using org.fentetix.client;
@@ -52,13 +53,19 @@ namespace org.fentetix.tests
                 }
                 Assert.Equal(terminalId, QueryManager.GetCurrentTerminalId());
 
-                using (frmConfigSettings form = Forms.OpenPreferences())
+                using (frmConfigSettings form = new frmConfigSettings(false, false, false, true))
                 {
                     // The registered systems are shown at once, and again once the agency's ORIs
-                    // are listed: only then is the saved ORI selected.
+                    // are listed: only then is the saved ORI selected. Both are shown on the UI
+                    // thread, one after the other, so their lists don't mix.
                     Label msg = Forms.Field<Label>(form, "lblTerminalIdMsg");
                     C1Combo ori = Forms.Field<C1Combo>(form, "c1cboVcinOri");
+                    Thread ui = Thread.CurrentThread;
+                    bool offThread = false;
+                    msg.TextChanged += (s, e) => offThread |= msg.Text.StartsWith("Registered") && Thread.CurrentThread != ui;
+                    form.Show();
                     Assert.True(Forms.WaitFor(() => msg.Text == "Registered: VCINSys, MILES" && "RC-ORI-2".Equals(ori.SelectedValue)), "registered systems and their ORI");
+                    Assert.False(offThread);
                     Assert.Equal(terminalId, Forms.Field<Label>(form, "lblTerminalId").Text);
                     Assert.Equal("MP12345678", Forms.Field<TextBox>(form, "txtMilesPid").Text);
                 }
