@@ -762,6 +762,11 @@ namespace org.fentetix.client
 
 		void wiChangeExpiredPassword_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new WorkItem.WorkItemFailedEventHandler(wiChangeExpiredPassword_OnWorkItemFailed), new object[] { sender, e });
+				return;
+			}
 			ShowChangeExpiredPasswordScreen(e.ErrorDescr);
 		}
 

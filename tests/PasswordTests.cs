@@ -84,6 +84,29 @@ namespace org.fentetix.tests
         }
 
         [Fact]
+        public void ExpiredPasswordRefusalIsShownAndCancelEndsTheLogin()
+        {
+            using (frmMain form = new frmMain())
+            {
+                form.Show();
+                Forms.TypeLogin(form, "bjones", "oldpass11");
+                Label info = Forms.Field<Label>(form, "lblPassErrorInfo");
+                Assert.True(Forms.WaitFor(() => info.Text == "Your password has expired."), "expired password screen");
+
+                // The server's refusal is shown on the UI thread, not on the work item's.
+                Thread ui = Thread.CurrentThread;
+                bool offThread = false;
+                info.TextChanged += (s, e) => offThread |= Thread.CurrentThread != ui;
+                Submit(form, "oldpass11", "password", "password");
+                Assert.True(Forms.WaitFor(() => info.Text == RULES), "server's rules shown");
+                Assert.False(offThread);
+
+                Forms.Click(form, "cmdCancel_Click");
+                Assert.True(Forms.LoggedOut(form), "login screen");
+            }
+        }
+
+        [Fact]
         public void ChangePasswordChecksEachFieldThenTheCurrentPassword()
         {
             CMMController cmm = CMCFManager.GetInstance().CMM;
